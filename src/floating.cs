@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class floating : MonoBehaviour {
+
+
+public float force;
+public float difs;
+public float currentY;
+public float gh;
+
+	// Use this for initialization
+	void Start () {
+	currentY = GetComponent<Rigidbody>().transform.position.y;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	// Spring toward the starting height: 0.5 units below it gives an upward force of 100, applied
+	// every frame without damping.
+	force = 200*(currentY - transform.GetComponent<Rigidbody>().position.y);
+
+	
+	GetComponent<Rigidbody>().AddForce(0,force,0);
+	}
+
+
+}
