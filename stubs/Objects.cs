@@ -54,8 +54,8 @@ namespace UnityEngine
             this.name = name;
             bool rect = types.Contains(typeof(RectTransform));
             Attach(rect ? new RectTransform() : new Transform());
-            foreach (Type type in types.Where(t => t != typeof(RectTransform))) AddComponent(type);
             Host.objects.Add(this);
+            foreach (Type type in types.Where(t => t != typeof(RectTransform))) AddComponent(type);
         }
 
         internal Component Attach(Component component)
