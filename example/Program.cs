@@ -24,9 +24,6 @@ public static class Program
         if (Application.loadedLevelName != scene) throw new Exception("the game did not load " + scene);
     }
 
-    static void Touch(string name, GameObject other, string message = "OnTriggerEnter") =>
-        GameObject.Find(name).SendMessage(message, other.GetComponent<Collider>());
-
     public static void Main()
     {
         Host.Open("nivs");
@@ -49,10 +46,10 @@ public static class Program
         Host.Release(KeyCode.W);
         Host.Step();
         Console.WriteLine("player after holding W: " + player.transform.position);
-        Touch("coin_pick", player);
+        Scenes.Touch("coin_pick", player);
         Host.Step(5);
         Hud("coin");
-        Touch("weapon", player, "OnTriggerStay");
+        Scenes.Touch("weapon", player, "OnTriggerStay");
         Host.Step();
         Hud("enemy hit");
         Host.PressMouse(0);
@@ -60,11 +57,11 @@ public static class Program
         Host.ReleaseMouse(0);
         GameObject sword = GameObject.Find("spadaContact");
         for (int i = 0; i < 50 && sword.tag != "sp_1"; i++) Host.Step();
-        Touch("enemy", sword);
+        Scenes.Touch("enemy", sword);
         Host.Step(10);
         Console.WriteLine("enemy moved to " + GameObject.Find("enemy").transform.position);
         Hud("enemy killed");
-        Touch("exit", player);
+        Scenes.Touch("exit", player);
         Host.Step(30);
         Hud("level exit");
         Until("save");

@@ -17,6 +17,10 @@ public static class Scenes
         return child;
     }
 
+    /// <summary>Delivers a contact of other's collider to the named object, as physics would.</summary>
+    public static void Touch(string name, GameObject other, string message = "OnTriggerEnter") =>
+        GameObject.Find(name).SendMessage(message, other.GetComponent<Collider>());
+
     static void Panel(string name, float width, float height) =>
         Make(name, typeof(RectTransform)).GetComponent<RectTransform>().sizeDelta = new Vector2(width, height);
 
@@ -65,7 +69,7 @@ public static class Scenes
                      "03_text_time_hou", "03_text_time_min", "03_text_time_sec", "00_comenzi_fullscreen",
                      "00_comenzi_fullscreen_out", "banner_points_text", "00_text_number_kills", "01_text_indications" })
             Make(name, typeof(Text));
-        foreach (string name in new[] { "00_slider_life", "01_slider_gloante", "02_slider_laser" }) Panel(name, 200, 20);
+        foreach (string name in new[] { "00_slider_life", "01_slider_gloante", "02_slider_laser" }) Panel(name, 300, 20);
         foreach (string name in new[] { "00_kills", "01_indications", "01_cadru_indications", "01_slider_menu", "01_onPause" })
             Panel(name, 400, 100);
 
