@@ -7,13 +7,13 @@ using UnityEngine.UI;
 public class logo : MonoBehaviour {
 
 public static int nivelulDesfacut_1 = 1;
-public static int nivelulDesfacut_2 = 1;
-public static int nivelulDesfacut_3 = 1;
-public static int nivelulDesfacut_4 = 1;
-public static int nivelulDesfacut_5 = 1;
-public static int nivelulDesfacut_6 = 1;
-public static int nivelulDesfacut_7 = 1;
-public static int nivelulDesfacut_8 = 1;
+public static int nivelulDesfacut_2 = 0;
+public static int nivelulDesfacut_3 = 0;
+public static int nivelulDesfacut_4 = 0;
+public static int nivelulDesfacut_5 = 0;
+public static int nivelulDesfacut_6 = 0;
+public static int nivelulDesfacut_7 = 0;
+public static int nivelulDesfacut_8 = 0;
 
 public static int levButt;
 public int takeLevButt;

@@ -100,7 +100,7 @@ public class sunete : MonoBehaviour {
 	
 	public void woosh_03()
 	{
-		GetComponent<AudioSource>().PlayOneShot (wh_02);
+		GetComponent<AudioSource>().PlayOneShot (wh_03);
 		GetComponent<AudioSource>().volume = 0.1f;
 	}
 

@@ -1,0 +1,48 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SoundTests
+{
+    static sunete Bank()
+    {
+        Game.Open("scena_01");
+        sunete bank = Game.Clips(Scenes.Make("sounder", typeof(AudioSource), typeof(sunete)).GetComponent<sunete>());
+        Host.Step();
+        return bank;
+    }
+
+    static string Play(sunete bank, string effect)
+    {
+        typeof(sunete).GetMethod(effect).Invoke(bank, null);
+        return Game.LastSound.name;
+    }
+
+    [Fact]
+    public void EachEffectPlaysItsOwnClipOnceAtLowVolume()
+    {
+        sunete bank = Bank();
+        var effects = new[] {
+            ("impact", "impact_not"), ("cazi", "low_imapct"), ("trage_01", "shoot_01"), ("trage_02", "shoot_02"),
+            ("trage_03", "shoot_03"), ("woosh_01", "wh_01"), ("woosh_02", "wh_02"), ("woosh_03", "wh_03"),
+            ("starSber", "starw"), ("loveste_01", "hitClip"), ("loveste_02", "hitClip_02"), ("ridica", "pick_01"),
+            ("result_good", "res_good"), ("sari", "jumpClip"), ("explodezi", "exClip"), ("result_bad", "res_bad"),
+            ("musca_01", "bite_01"), ("musca_02", "ork_hit"), ("musca_06", "boss_hit"), ("musca_07", "laser_hit"),
+            ("cut_viking", "cut_ork") };
+        foreach (var (effect, clip) in effects)
+        {
+            Assert.Equal(clip, Play(bank, effect));
+            Assert.Equal(0.1f, Game.Get<AudioSource>("sounder").volume);
+        }
+    }
+
+    [Fact]
+    public void CutsAndBitesCycleAndAnOrcBiteWaitsForPermission()
+    {
+        sunete bank = Bank();
+        Assert.Equal(new[] { "ct_02", "ct_03", "ct_01", "ct_02" }, Enumerable.Range(0, 4).Select(_ => Play(bank, "taie")));
+        Assert.Equal(new[] { "bite_05b", "bite_05b", "bite_05a" }, Enumerable.Range(0, 3).Select(_ => Play(bank, "musca_05")));
+        bank.permite_01 = 1;
+        Assert.Equal("bite_05a", Play(bank, "musca_02"));
+    }
+}
