@@ -45,4 +45,49 @@ public class SoundTests
         bank.permite_01 = 1;
         Assert.Equal("bite_05a", Play(bank, "musca_02"));
     }
+
+    [Fact]
+    public void LevelMusicLoopsAfter98FramesFadesWhenThePlayerEntersAndMutesOnceUntilReput()
+    {
+        Game.Open("scena_01");
+        GameObject player = Scenes.Make("Capsule", typeof(Collider));
+        player.tag = "ego";
+        stop_fond music = Scenes.Make("music", typeof(AudioSource), typeof(stop_fond)).GetComponent<stop_fond>();
+        AudioSource source = music.GetComponent<AudioSource>();
+        Host.Step(97);
+        Assert.False(source.isPlaying);
+        Host.Step();
+        Assert.True(source.isPlaying && source.loop);
+        Assert.Equal(0.5f, source.volume);
+
+        music.stopSound();
+        music.stopSound();
+        Host.Step();
+        Assert.Equal(0, source.volume);
+        music.stopSoundReput();
+        music.stopSound();
+        Host.Step();
+        Assert.Equal(0.5f, source.volume);
+
+        Scenes.Touch("music", player);
+        Host.Step(100);
+        Assert.False(source.loop);
+        Assert.Equal(0.4f, source.volume, 0.001f);
+    }
+
+    [Fact]
+    public void MenuMusicPersistsThroughLoadsStopsInLevelsAndReturnsInMenus()
+    {
+        Game.Open("main_menu");
+        AudioSource source = Scenes.Make("music", typeof(AudioSource), typeof(continuum)).GetComponent<AudioSource>();
+        Assert.True(source.isPlaying);
+        Application.LoadLevel("scena_03");
+        Host.Step(2);
+        Assert.NotNull(GameObject.Find("music"));
+        Assert.False(source.isPlaying);
+        Application.LoadLevel("nivs");
+        Host.Step(2);
+        Assert.True(source.isPlaying);
+        Assert.Equal(0.3f, source.volume);
+    }
 }
