@@ -26,10 +26,9 @@ public class Idnet
 
     public class AchievementUnlocker
     {
-        public AchievementUnlocker(string name, string key) { Name = name; Key = key; }
+        public AchievementUnlocker(string name, string key) { Name = name; }
 
         public string Name { get; }
-        public string Key { get; }
     }
 
     readonly Dictionary<string, object> saved = new Dictionary<string, object>();
