@@ -12,14 +12,6 @@ public class PlayTests
     static string Text(string name) => Game.Get<Text>(name).text;
     static float Width(string name) => Game.Get<RectTransform>(name).sizeDelta.x;
 
-    static void Hold(KeyCode key, int frames)
-    {
-        Host.Press(key);
-        Host.Step(frames);
-        Host.Release(key);
-        Host.Step();
-    }
-
     [Fact]
     public void KeysPushThePlayerAlongTheViewTheMouseTurnsItAndSpaceJumpsFromTheGround()
     {
@@ -101,8 +93,10 @@ public class PlayTests
         fps player = Game.Player;
         player.armaCurent = 1;
         Host.PressMouse(0);
-        Host.Step(17);
-        Assert.Equal(97, player.nrGloante);
+        Host.Step(8);
+        Assert.Equal(99, player.nrGloante);
+        Host.Step();
+        Assert.Equal(98, player.nrGloante);
         GameObject bullet = GameObject.Find("bullet_ego(Clone)");
         Assert.Equal("sp_3", bullet.tag);
         Vector3 push = Game.Get<Transform>("SenseF").forward * 2000 / 60;
@@ -165,8 +159,10 @@ public class PlayTests
         Host.Step(60);
         Assert.Equal(1, Game.Hud.pause);
         Assert.InRange(Game.Get<RectTransform>("01_onPause").anchoredPosition.y, 1, 10);
-        Hold(KeyCode.W, 30);
+        Host.Press(KeyCode.W);
+        Host.Step(30);
         Assert.Equal(0, Body.velocity.magnitude);
+        Host.Release(KeyCode.W);
         Host.Press(KeyCode.P);
         Host.Step();
         Assert.Equal(0, Game.Hud.pause);
@@ -380,7 +376,7 @@ public class PlayTests
     }
 
     [Theory]
-    [InlineData(0, 0)]
+    [InlineData(2, 0)]
     [InlineData(3, 1)]
     public void TheWaveSwitchScoresRaisesTheWaveAndPastTheThirdStopsRespawns(int nivel, int livesGen)
     {
