@@ -99,8 +99,8 @@ namespace UnityEngine
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             Vector3 f = forward.normalized;
-            Vector3 r = Vector3.Cross(upwards, f).normalized;
             if (f.magnitude == 0) return identity;
+            Vector3 r = Vector3.Cross(upwards, f).normalized;
             if (r.magnitude == 0) r = Vector3.Cross(new Vector3(0, 0, -1), f).normalized;
             Vector3 u = Vector3.Cross(f, r);
             float trace = r.x + u.y + f.z;
