@@ -50,10 +50,10 @@ public static class Scenes
         GameObject player = Make("Capsule", typeof(Rigidbody), typeof(Collider));
         player.tag = "ego";
         player.transform.position = new Vector3(0, 1, 0);
-        Child(player, "Capsule_GameObject", typeof(AudioSource), typeof(fps));
+        GameObject view = Child(player, "Capsule_GameObject", typeof(AudioSource), typeof(fps));
         Child(player, "spadaContact", typeof(Collider)).transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
         Child(player, "SenseB", typeof(Trg));
-        Child(player, "SenseF", typeof(Prg));
+        Child(view, "SenseF", typeof(Prg));
 
         Make("Camera", typeof(MainMenu)).GetComponent<MainMenu>().startFade = 1;
         Make("points", typeof(react));

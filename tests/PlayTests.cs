@@ -92,6 +92,10 @@ public class PlayTests
         Game.Level();
         fps player = Game.Player;
         player.armaCurent = 1;
+        Host.SetAxis("Mouse X", 15);
+        Host.Step();
+        Host.SetAxis("Mouse X", 0);
+        Host.Step(60);
         Host.PressMouse(0);
         Host.Step(8);
         Assert.Equal(99, player.nrGloante);
@@ -99,7 +103,7 @@ public class PlayTests
         Assert.Equal(98, player.nrGloante);
         GameObject bullet = GameObject.Find("bullet_ego(Clone)");
         Assert.Equal("sp_3", bullet.tag);
-        Vector3 push = Game.Get<Transform>("SenseF").forward * 2000 / 60;
+        Vector3 push = player.transform.forward * 2000 / 60;
         Assert.Equal(0, Vector3.Distance(push, bullet.GetComponent<Rigidbody>().velocity), 0.01f);
         Host.ReleaseMouse(0);
         Host.Step(270);
