@@ -72,7 +72,7 @@ namespace UnityEngine
             pendingLevel = null;
         }
 
-        static IEnumerable<GameObject> Live() => objects.Where(o => o.activeInHierarchy).ToList();
+        internal static IEnumerable<GameObject> Live() => objects.Where(o => o.activeInHierarchy).ToList();
 
         static void ForEachScript(Action<MonoBehaviour> action)
         {

@@ -75,7 +75,7 @@ namespace UnityEngine
             hitInfo = default;
             Vector3 d = direction.normalized;
             float best = maxDistance;
-            foreach (Collider c in Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
+            foreach (Collider c in Host.Live().SelectMany(o => o.components.OfType<Collider>()))
             {
                 Vector3 oc = origin - c.transform.position;
                 float r = c.radius, b = Vector3.Dot(oc, d), outside = Vector3.Dot(oc, oc) - r * r;

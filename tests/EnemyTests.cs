@@ -243,7 +243,7 @@ public class EnemyTests
     public void SensorsHoldWhileAContactStaysAndClearOnExit()
     {
         Game.Open("scena_01");
-        Collider wall = Scenes.Make("wall", typeof(Collider)).GetComponent<Collider>();
+        Collider wall = Wall().GetComponent<Collider>();
         Collider other = Scenes.Make("rock", typeof(Collider)).GetComponent<Collider>();
         wall.tag = "zid";
         Trg ground = Scenes.Make("ground", typeof(Trg)).GetComponent<Trg>();
