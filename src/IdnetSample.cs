@@ -227,11 +227,16 @@ public class IdnetSample : MonoBehaviour
     /// <summary>
     /// Reads level, points and best score from the "Position" key into the get_ fields. It then
     /// copies them into the save_ fields, so SaveUserDataFromTheStart writes back what was loaded.
+    /// A failed request or a missing value leaves both as they are.
     /// </summary>
     public static void GetUserDataFromTheStart()
     {
     Idnet.I.Get<PositionClass>("Position", (keyValuePair, getException) =>
     {
+                if (getException != null || keyValuePair.Value == null)
+                {
+                    return;
+                }
                    get_levelLog = keyValuePair.Value.PosX;
                 if (get_levelLog == 0  )
                 {       //WHEN THE FIELD JUST CREATED FIRST VALUE RETURN ZÝERO THET'S NEW USER SO ASSEGN ONE TO THE LEVEL

@@ -43,7 +43,6 @@ public class continuum : MonoBehaviour {
 		{
 		  	GetComponent<AudioSource>().volume = 0.0f;
 		  	GetComponent<AudioSource>().Stop();
-			AudioBegin = false;
 			once = 1;
 		}
 			}

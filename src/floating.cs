@@ -13,11 +13,11 @@ public float gh;
 	currentY = GetComponent<Rigidbody>().transform.position.y;
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 	
 	// Spring toward the starting height: 0.5 units below it gives an upward force of 100, applied
-	// every frame without damping.
+	// every physics step without damping.
 	force = 200*(currentY - transform.GetComponent<Rigidbody>().position.y);
 
 	

@@ -1067,7 +1067,7 @@ public class fps : MonoBehaviour {
 	}
 
 	public void shoot(){
-		if (gunshoot == 1) {
+		if (gunshoot == 1 && armaCurent == 1) {
 			// With the button held, a bullet is fired every 8 frames; far = 0 on press makes the
 			// first shot immediate. At 60 fps that comes to about 7.5 shots per second.
 			far--;

@@ -197,9 +197,8 @@ public void corect_8()
 
 public void salveaza (int culoarea)
 	{
-	// Overwrites rather than keeps the maximum, so calling a lower corect_N later lowers the saved
-	// index.
-	PlayerPrefs.SetInt("levButs",culoarea);
+	// Keeps the maximum, so calling a lower corect_N later does not lower the saved index.
+	PlayerPrefs.SetInt("levButs",Mathf.Max(culoarea, PlayerPrefs.GetInt("levButs")));
 	}
 
 

@@ -415,7 +415,7 @@ public class react : MonoBehaviour
 		}
 
 		indicatii_kill.anchoredPosition = new Vector2(0,pos_indications_kill);
-		if (kill_show == 1)
+		if (kill_show == 1 && numar_enns != 0)
 		{
 			pos_indications_kill = pos_indications_kill - (pos_indications_kill - 260)/5;
 		}

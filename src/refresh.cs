@@ -42,9 +42,11 @@ public class refresh : MonoBehaviour {
 
 	IEnumerator PostData(string identity, string name, string pass, string data_1, string data_2, string data_3)
 	{
-		string post_url = postDataURL + "&identity=" + WWW.EscapeURL(identity) + "&name=" + WWW.EscapeURL(name) + "&pass="+ WWW.EscapeURL(pass) + "&data_1="+ WWW.EscapeURL(data_1) + "&data_2="+ WWW.EscapeURL(data_2) + "&data_3="+ WWW.EscapeURL(data_3);
-		
-		WWW data_post = new WWW(post_url);
+		string post_url = postDataURL + "&identity=" + WWW.EscapeURL(identity) + "&name=" + WWW.EscapeURL(name) + "&data_1="+ WWW.EscapeURL(data_1) + "&data_2="+ WWW.EscapeURL(data_2) + "&data_3="+ WWW.EscapeURL(data_3);
+		// The password goes in the POST body, out of the address that servers and proxies log.
+		WWWForm form = new WWWForm();
+		form.AddField("pass", pass);
+		WWW data_post = new WWW(post_url, form);
 		yield return data_post;
 	}
 

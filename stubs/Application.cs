@@ -100,13 +100,20 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    /// <summary>Sends a real HTTP GET to url in the background.</summary>
+    /// <summary>Sends a real HTTP GET to url, or POSTs a form, in the background.</summary>
     public class WWW
     {
         static readonly HttpClient client = new HttpClient();
         readonly Task<string> request;
 
         public WWW(string url) { request = client.GetStringAsync(url); }
+        public WWW(string url, WWWForm form) { request = Post(url, form); }
+
+        static async Task<string> Post(string url, WWWForm form)
+        {
+            HttpResponseMessage response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
+            return await response.EnsureSuccessStatusCode().Content.ReadAsStringAsync();
+        }
 
         public bool isDone => request.IsCompleted;
         public string text => request.IsCompletedSuccessfully ? request.Result : "";
@@ -114,5 +121,13 @@ namespace UnityEngine
 
         /// <summary>Form-encodes s: a space becomes '+'.</summary>
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
+    }
+
+    /// <summary>Fields sent form-encoded in a POST's body.</summary>
+    public class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+        public void AddField(string fieldName, string value) => fields.Add(new KeyValuePair<string, string>(fieldName, value));
     }
 }

@@ -56,6 +56,8 @@ namespace UnityEngine
             ForEachScript(s => Call(s, "Update", null));
             ForEachScript(Advance);
             ForEachScript(s => Call(s, "OnGUI", null));
+            // One physics step a frame: FixedUpdate, then the bodies move.
+            ForEachScript(s => Call(s, "FixedUpdate", null));
             foreach (Rigidbody body in Live().SelectMany(o => o.components.OfType<Rigidbody>()))
                 body.Move(Time.deltaTime);
             foreach (var entry in doomed.Where(d => d.due <= Time.time).ToList())

@@ -163,6 +163,7 @@ namespace UnityEngine
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
         internal static float Clamp(float value, float min, float max) => Math.Max(min, Math.Min(max, value));
     }
 

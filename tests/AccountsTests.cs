@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -119,6 +120,8 @@ public class AccountsTests
         Assert.Equal(1, unlocks.n_4);
         Assert.Equal(0, unlocks.n_5);
         Assert.Equal(3, PlayerPrefs.GetInt("levButs"));
+        unlocks.corect_2();
+        Assert.Equal(3, PlayerPrefs.GetInt("levButs"));
         logo.nivelulDesfacut_2 = logo.nivelulDesfacut_3 = logo.nivelulDesfacut_4 = 0;
     }
 
@@ -206,14 +209,15 @@ public class AccountsTests
         post.getData();
         Task<HttpListenerContext> request = server.GetContextAsync();
         if (!request.Wait(identity == "guestnone" ? 500 : 10000)) return null;
+        string body = new StreamReader(request.Result.Request.InputStream).ReadToEnd();
         request.Result.Response.Close();
-        return request.Result.Request.RawUrl;
+        return request.Result.Request.RawUrl + " " + body;
     }
 
     [Fact]
-    public void ProgressPostSendsTheEscapedValuesToTheServer()
+    public void ProgressPostSendsTheEscapedValuesToTheServerWithThePasswordOutOfTheAddress()
     {
-        Assert.Equal("/data/refresh.php?&identity=hero+one&name=Ana+Maria&pass=p%26ss&data_1=2&data_2=300&data_3=500",
+        Assert.Equal("/data/refresh.php?&identity=hero+one&name=Ana+Maria&data_1=2&data_2=300&data_3=500 pass=p%26ss",
             Posted("hero one"));
     }
 
@@ -244,5 +248,8 @@ public class AccountsTests
         IdnetSample.GetUserDataFromTheStart();
         Assert.Equal((4, 50, 950), Fetched());
         Assert.Contains(Environment.UserName + " 950", Game.Output(() => Idnet.I.Leaderboard(null, null, null, null)));
+        Idnet.I.Logout();
+        IdnetSample.GetUserDataFromTheStart();
+        Assert.Equal((4, 50, 950), Fetched());
     }
 }

@@ -109,6 +109,15 @@ public class PlayTests
         Host.Step(270);
         Assert.Null(GameObject.Find("bullet_ego(Clone)"));
 
+        player.levGun = 2;
+        Host.PressMouse(0);
+        Host.Step();
+        Game.Click(1);
+        Host.Step(16);
+        Assert.Equal(97, player.nrGloante);
+        Host.ReleaseMouse(0);
+        Host.Step();
+        player.armaCurent = 1;
         player.nrGloante = 2;
         Host.PressMouse(0);
         Host.Step(9);

@@ -86,8 +86,11 @@ public class SoundTests
         Assert.NotNull(GameObject.Find("music"));
         Assert.False(source.isPlaying);
         Application.LoadLevel("nivs");
-        Host.Step(2);
+        Host.Step();
+        AudioSource menus = Scenes.Make("music", typeof(AudioSource), typeof(continuum)).GetComponent<AudioSource>();
+        Host.Step();
         Assert.True(source.isPlaying);
         Assert.Equal(0.3f, source.volume);
+        Assert.False(menus.isPlaying);
     }
 }
