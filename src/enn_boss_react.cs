@@ -140,11 +140,14 @@ public void shine(){
 	Destroy(ps.gameObject, 5.0f);
 
 }
-public void takePos(){
+public void takePos(int incercari=0){
 
 
-	// Random.Range with int bounds excludes the upper bound, so this picks 1..max_reps. With
-	// max_reps 0 it returns 1 and looks up "reps_<level>_1".
+	// Counted again for the level the boss is on now, which Update may have raised since Start.
+	max_reps=0; for (int p=1; GameObject.Find("reps_"+level+"_"+p)!=null; p++) {max_reps=p;};
+	// A level without spawn points leaves the boss where it is.
+	if (max_reps==0) {return;}
+	// Random.Range with int bounds excludes the upper bound, so this picks 1..max_reps.
 	int val= UnityEngine.Random.Range(1 , max_reps+1);
 	// diestanta fata de personaj :
 float dist=Vector3. Distance
@@ -153,9 +156,9 @@ cobos.capsula.transform.position,
 GameObject.Find("reps_"+level+"_"+val).transform.position
 );
 
-// Retries by recursion until a point farther than 6 units from the player is drawn; if every spawn
-// point is within 6 units this never ends.
-if(dist<=6) { takePos(); }
+// Retries by recursion until a point farther than 6 units from the player is drawn; after
+// 10*max_reps near draws the boss stays where it is.
+if(dist<=6 && incercari<10*max_reps) { takePos(incercari+1); }
 
 // Also runs after the recursive call returns, but dist here is still from this frame's own draw,
 // so only the deepest call moves the boss.
@@ -432,8 +435,7 @@ transform.position= new Vector3(xt,yt,zt);
 	{
 
 	// When the shared level advances, re-adds this enemy to the count and follows the new level;
-	// takePos then uses the new level's spawn names, but max_reps still holds the count from
-	// Start.
+	// takePos then counts and uses the new level's spawn points.
 	if(level<scr.nivel) {
 	scr.adauga_enns();
 	level=scr.nivel;}

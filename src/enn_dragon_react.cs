@@ -121,8 +121,8 @@ public int num;
 //max_reps va contine doar cele ale level->
 
 	if (max_reps==0) {schimb=0;}
-	// Set after counting, so it sets the name prefix that takePos uses, while max_reps keeps the
-	// count found above.
+	// Set after counting, so it sets the name prefix that takePos uses; takePos counts again for
+	// it.
 	level=scr.nivel;
 
 	}
@@ -143,10 +143,14 @@ public void shine(){
 	Destroy(ps.gameObject, 5.0f);
 
 }
-public void takePos(){
+public void takePos(int incercari=0){
 
 
 
+	// Counted again for the level the dragon is on now, which Update may have raised since Start.
+	max_reps=0; for (int u=1; GameObject.Find("reps_"+level+"_"+u)!=null; u++) {max_reps=u;};
+	// A level without spawn points leaves the dragon where it is.
+	if (max_reps==0) {return;}
 	int val= UnityEngine.Random.Range(1 , max_reps+1);
 	// diestanta fata de personaj :
 float dist=Vector3. Distance
@@ -155,9 +159,9 @@ cobos.capsula.transform.position,
 GameObject.Find("reps_"+level+"_"+val).transform.position
 );
 
-// Needs more than 10 units from the player, not 6 as for the boss; loops without end if no point
-// qualifies.
-if(dist<=10) { takePos(); }
+// Needs more than 10 units from the player, not 6 as for the boss; after 10*max_reps near draws
+// the dragon stays where it is.
+if(dist<=10 && incercari<10*max_reps) { takePos(incercari+1); }
 
 if(dist >10) {
 

@@ -91,17 +91,27 @@ public class enn_ghost_react : MonoBehaviour {
 
 	/// <summary>
 	/// Picks a random spawn point farther than 6 units from the player; recursion retries until one
-	/// qualifies, so it never returns if all are within 6 units.
+	/// qualifies, and after 10*max_reps near draws, or with no spawn point, the enemy stays put.
 	/// </summary>
-	public void takePos()
+	public void takePos(int incercari=0)
 	{
+		// Counted again for the level the enemy is on now, which Update may have raised since Start.
+		max_reps=0;
+		for(int i=1; GameObject.Find("reps_" + level + "_" + i) != null ; i++)
+		{
+			max_reps=i;
+		}
+		if(max_reps==0)
+		{
+			return;
+		}
 		// Upper bound is exclusive, giving 1..max_reps.
 		int randoz = Random.Range((int) 1, (int) max_reps+1);
 		float gog = Vector3.Distance(cobos.capsula.transform.position, GameObject.Find("reps_" + level + "_" + randoz).transform.position);
 
-		if(gog<= 6)
+		if(gog<= 6 && incercari<10*max_reps)
 		{
-			takePos();
+			takePos(incercari+1);
 		}
 		if(gog>6.0f)
 		{
@@ -136,15 +146,14 @@ public class enn_ghost_react : MonoBehaviour {
 
 			if(inViata>= hits_for_die)
 			{
-				// The first kill sets once_on_first to 1, and the next check then also passes, so
-				// the first kill scores killval plus killval/4 (600 + 150 = 750) and later kills
-				// 150.
+				// The first kill scores killval (600) and sets once_on_first to 1; later kills score
+				// killval/4 (150).
 				if(once_on_first==0)
 				{
 					scr.cresc_scor(killval);
 					once_on_first=1;
 				}
-				if(once_on_first==1)
+				else if(once_on_first==1)
 				{
 					scr.cresc_scor(killval/4);
 				}
@@ -191,7 +200,7 @@ public class enn_ghost_react : MonoBehaviour {
 					scr.cresc_scor(killval);
 					once_on_first=1;
 				}
-				if(once_on_first==1)
+				else if(once_on_first==1)
 				{
 					scr.cresc_scor(killval/4);
 				}
@@ -236,7 +245,7 @@ public class enn_ghost_react : MonoBehaviour {
 					scr.cresc_scor(killval);
 					once_on_first=1;
 				}
-				if(once_on_first==1)
+				else if(once_on_first==1)
 				{
 					scr.cresc_scor(killval/4);
 				}

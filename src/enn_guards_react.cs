@@ -75,8 +75,8 @@ public class enn_guards_react : MonoBehaviour {
 
         // Counts consecutive spawn points "reps_<level>_1", "reps_<level>_2", ... until a name is
         // missing. This runs while level still holds its Inspector value, before it is copied from
-        // scr.nivel below, so the count can belong to a different level than the one takePos later
-        // searches. Example: with reps_0_1..reps_0_3 present and level 0, max_reps becomes 3.
+        // scr.nivel below; takePos counts again for the level it searches. Example: with
+        // reps_0_1..reps_0_3 present and level 0, max_reps becomes 3.
         for (int zones = 1; GameObject.Find("reps_" + level + "_" + zones) != null; zones++)
         {
             max_reps = zones;
@@ -87,8 +87,7 @@ public class enn_guards_react : MonoBehaviour {
             schimb = 0;
         }
 
-        // Copied after the spawn count, so takePos uses scr.nivel for names but max_reps from the
-        // earlier level value.
+        // Copied after the spawn count; takePos uses scr.nivel for names and counts for it.
         level = scr.nivel;
 
     }
@@ -105,20 +104,28 @@ public class enn_guards_react : MonoBehaviour {
 
 
     /// <summary>
-    /// Picks a random spawn point among 1..max_reps and moves there if it is more than 6 units from
-    /// the player; otherwise it retries by recursion. If every spawn point lies within 6 units, the
-    /// recursion never ends and the stack overflows. If max_reps is 0, Random.Range(1, 1) returns 1
-    /// and GameObject.Find may return null.
+    /// Picks a random spawn point among 1..max_reps of the current level and moves there if it is
+    /// more than 6 units from the player; otherwise it retries by recursion. After 10*max_reps near
+    /// draws, or when the level has no spawn point, the guard stays where it is.
     /// </summary>
-    public void takePos() {
+    public void takePos(int incercari = 0) {
+        max_reps = 0;
+        for (int zones = 1; GameObject.Find("reps_" + level + "_" + zones) != null; zones++)
+        {
+            max_reps = zones;
+        }
+        if (max_reps == 0)
+        {
+            return;
+        }
 
         int valpos = Random.Range(1, max_reps + 1);
         float distpoz = Vector3.Distance(cobos.capsula.transform.position, GameObject.Find("reps_" + level + "_" + valpos).transform.position);
 
-        if (distpoz <= 6)
+        if (distpoz <= 6 && incercari < 10 * max_reps)
         {
 
-            takePos();
+            takePos(incercari + 1);
         }
 
         // Only the call that found a distant point moves the guard; outer calls skip this because
@@ -158,14 +165,14 @@ public class enn_guards_react : MonoBehaviour {
             snt.taie(); //pregateste sunetul taierii de sabie
 
             if (inViata >= hits_for_die) {
-                // On the first kill both branches run, since once_on_first is set to 1 before the
-                // second check: 1000 + 250 = 1250. Later kills give 250.
+                // The first kill gives killval (1000) and sets once_on_first to 1. Later kills give
+                // 250.
                 if (once_on_first == 0){
                     scr.cresc_scor(killval);
                     once_on_first = 1;
                 }
 
-                if (once_on_first == 1){
+                else if (once_on_first == 1){
                     scr.cresc_scor(killval/4);
                 }
 
@@ -210,7 +217,7 @@ public class enn_guards_react : MonoBehaviour {
                     once_on_first = 1;
                 }
 
-                if (once_on_first == 1){
+                else if (once_on_first == 1){
                     scr.cresc_scor(killval/4);
                 }
 
@@ -253,7 +260,7 @@ public class enn_guards_react : MonoBehaviour {
                     once_on_first = 1;
                 }
 
-                if (once_on_first == 1){
+                else if (once_on_first == 1){
                     scr.cresc_scor(killval/4);
                 }
 

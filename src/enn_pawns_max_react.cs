@@ -91,18 +91,27 @@ public class enn_pawns_max_react : MonoBehaviour {
 
 
     /// <summary>
-    /// Recursive retry until a random spawn point is over 8 units from the player; this never ends
-    /// if every point is that close.
+    /// Recursive retry until a random spawn point of the current level is over 8 units from the
+    /// player; after 10*max_reps near draws, or with no spawn point, the pawn stays where it is.
     /// </summary>
-    public void takePos() {
+    public void takePos(int incercari = 0) {
+        max_reps = 0;
+        for (int zones = 1; GameObject.Find("reps_" + level + "_" + zones) != null; zones++)
+        {
+            max_reps = zones;
+        }
+        if (max_reps == 0)
+        {
+            return;
+        }
 
         int valpos = Random.Range(1, max_reps + 1);
         float distpoz = Vector3.Distance(cobos.capsula.transform.position, GameObject.Find("reps_" + level + "_" + valpos).transform.position);
 
-        if (distpoz <= 8)
+        if (distpoz <= 8 && incercari < 10 * max_reps)
         {
 
-            takePos();
+            takePos(incercari + 1);
         }
 
         if (distpoz > 8)
@@ -135,13 +144,13 @@ public class enn_pawns_max_react : MonoBehaviour {
             snt.taie(); //pregateste sunetul taierii de sabie
 
             if (inViata >= hits_for_die) {
-                // The first kill adds 300 + 75 = 375, because both checks run; later kills add 75.
+                // The first kill adds 300; later kills add 75.
                 if (once_on_first == 0){
                     scr.cresc_scor(killval);
                     once_on_first = 1;
                 }
 
-                if (once_on_first == 1){
+                else if (once_on_first == 1){
                     scr.cresc_scor(killval/4);
                 }
 
@@ -186,7 +195,7 @@ public class enn_pawns_max_react : MonoBehaviour {
                     once_on_first = 1;
                 }
 
-                if (once_on_first == 1){
+                else if (once_on_first == 1){
                     scr.cresc_scor(killval/4);
                 }
 
@@ -224,7 +233,7 @@ public class enn_pawns_max_react : MonoBehaviour {
                     once_on_first = 1;
                 }
 
-                if (once_on_first == 1){
+                else if (once_on_first == 1){
                     scr.cresc_scor(killval/4);
                 }
 

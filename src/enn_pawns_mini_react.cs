@@ -104,16 +104,24 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		
 	}	
 
-	public void takePos()
+	public void takePos(int incercari = 0)
 	{
+		// Counted again for the level the enemy is on now, which Update may have raised since Start.
+		max_reps = 0;
+		for(int k =1;GameObject.Find("reps_"+level+"_"+k) != null;k++)
+		{
+			max_reps = k;
+		}
+		// A level without respawn points leaves the enemy where it is.
+		if(max_reps == 0) {return;}
 		// Picks one of the 1..max_reps respawn points; Range's upper bound is exclusive, hence +1.
 		int worki = Random.Range(1,max_reps+1);		
 		float distGo = Vector3.Distance(cobos.capsula.transform.position,GameObject.Find("reps_"+level+"_"+worki).transform.position);
-		// Points within 6 units of the player are rejected by picking again recursively; if every
-		// point is that close this never ends.
-		if(distGo <= 6f)
+		// Points within 6 units of the player are rejected by picking again recursively; after
+		// 10*max_reps near draws the enemy stays where it is.
+		if(distGo <= 6f && incercari < 10*max_reps)
 		{
-			takePos();
+			takePos(incercari + 1);
 		}
 		if(distGo > 6f)
 		{		
@@ -146,14 +154,14 @@ public class enn_pawns_mini_react : MonoBehaviour {
 			// hits_for_die is 1 from Start, so the first physical sword hit kills.
 			if(inViata >= hits_for_die) // de fiecare data cand ne lovim
 			{		
-				// The first kill adds killval (100) and then, since once_on_first is now 1, also
-				// killval/4; later kills add only 25.
+				// The first kill adds killval (100) and sets once_on_first to 1; later kills add
+				// only killval/4, 25.
 				if(once_on_first == 0)
 				{
 					scr.cresc_scor(killval);
 					once_on_first =1;
 				}
-				if(once_on_first == 1)
+				else if(once_on_first == 1)
 				{
 					scr.cresc_scor(killval/4);
 				}
@@ -201,7 +209,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 					scr.cresc_scor(killval);
 					once_on_first =1;
 				}
-				if(once_on_first == 1)
+				else if(once_on_first == 1)
 				{
 					scr.cresc_scor(killval/4);
 				}
@@ -244,7 +252,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 					scr.cresc_scor(killval);
 					once_on_first =1;
 				}
-				if(once_on_first == 1)
+				else if(once_on_first == 1)
 				{
 					scr.cresc_scor(killval/4);
 				}

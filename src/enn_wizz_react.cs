@@ -95,8 +95,19 @@ public class enn_wizz_react : MonoBehaviour {
 	 /// Picks a random marker from 1 to max_reps and moves there only if it is more than 6 units
 	 /// from the player's capsule.
 	 /// </summary>
-	 public void takePos()
+	 public void takePos(int incercari = 0)
 	 {
+		// Counted again for the level the enemy is on now, which Update may have raised since Start.
+		max_reps = 0;
+		for(int i=1; GameObject.Find("reps_" + level + "_" + i)!=null; i++)
+		{
+		max_reps= i;
+		}
+		// A level without markers leaves the enemy where it is.
+		if(max_reps==0)
+		{
+		return;
+		}
                
                  int testr = Random.Range(1, max_reps+1);
 				 
@@ -104,11 +115,11 @@ public class enn_wizz_react : MonoBehaviour {
 		     	float distMobil = Vector3.Distance(cobos.capsula.transform.position , reNou.transform.position);
 			 
 			 
-			 // Retries by recursion with a new random marker; if every marker lies within 6 units
-			 // this never ends.
-			 if(distMobil<=6)
+			 // Retries by recursion with a new random marker; after 10*max_reps near draws the
+			 // enemy stays where it is.
+			 if(distMobil<=6 && incercari<10*max_reps)
 			 {
-			 takePos();
+			 takePos(incercari+1);
 			 }
 			 
 			 if(distMobil>6)
@@ -147,14 +158,13 @@ public class enn_wizz_react : MonoBehaviour {
 	 snt.taie();
 	  if(inViata >= hits_for_die)
 	  {
-	     // The first kill pays killval plus killval/4, because once_on_first is already 1 when the
-	     // second check runs; with killval 1000 that is 1250, and later kills pay 250.
+	     // The first kill pays killval, 1000, and sets once_on_first to 1; later kills pay 250.
 	     if(once_on_first == 0)
 		 {
          scr.cresc_scor(killval);
 		 once_on_first=1;
 		 }
-		 if(once_on_first == 1)
+		 else if(once_on_first == 1)
 		 {
 		 scr.cresc_scor(killval/4);
 		 }
@@ -202,7 +212,7 @@ public class enn_wizz_react : MonoBehaviour {
          scr.cresc_scor(killval);
 		 once_on_first=1;
 		 }
-		 if(once_on_first == 1)
+		 else if(once_on_first == 1)
 		 {
 		 scr.cresc_scor(killval/4);
 		 }
@@ -244,7 +254,7 @@ public class enn_wizz_react : MonoBehaviour {
          scr.cresc_scor(killval);
 		 once_on_first=1;
 		 }
-		 if(once_on_first == 1)
+		 else if(once_on_first == 1)
 		 {
 		 scr.cresc_scor(killval/4);
 		 }

@@ -119,11 +119,11 @@ public class EnemyTests
     }
 
     [Theory]
-    [InlineData(typeof(enn_pawns_mini_react), 1, 125, "debris_mini_pawns")]
-    [InlineData(typeof(enn_pawns_max_react), 2, 375, "debris_max_pawns")]
-    [InlineData(typeof(enn_ghost_react), 1, 750, "debris_ghost")]
-    [InlineData(typeof(enn_guards_react), 3, 1250, "debris_guard")]
-    [InlineData(typeof(enn_wizz_react), 1, 1250, "debris_wizz")]
+    [InlineData(typeof(enn_pawns_mini_react), 1, 100, "debris_mini_pawns")]
+    [InlineData(typeof(enn_pawns_max_react), 2, 300, "debris_max_pawns")]
+    [InlineData(typeof(enn_ghost_react), 1, 600, "debris_ghost")]
+    [InlineData(typeof(enn_guards_react), 3, 1000, "debris_guard")]
+    [InlineData(typeof(enn_wizz_react), 1, 1000, "debris_wizz")]
     [InlineData(typeof(enn_dragon_react), 1, 2000, "debris_dragon")]
     [InlineData(typeof(enn_boss_react), 5, 3000, "debris_boss")]
     public void SwordHitsKillAtTheKindsCountScoreAndMoveTheEnemyFarFromThePlayer(Type kind, int hits, int score, string debris)
@@ -139,6 +139,34 @@ public class EnemyTests
         Assert.NotNull(GameObject.Find(debris + "(Clone)"));
         Assert.True(Vector3.Distance(foe.transform.position, Capsule.transform.position) > 6);
         Assert.StartsWith("ct_0", Game.LastSound.name);
+    }
+
+    [Theory]
+    [InlineData(typeof(enn_pawns_mini_react), 1)]
+    [InlineData(typeof(enn_pawns_max_react), 2)]
+    [InlineData(typeof(enn_ghost_react), 1)]
+    [InlineData(typeof(enn_guards_react), 3)]
+    [InlineData(typeof(enn_wizz_react), 1)]
+    [InlineData(typeof(enn_dragon_react), 1)]
+    [InlineData(typeof(enn_boss_react), 5)]
+    public void ARespawnUsesTheCurrentLevelsPointsAndStaysPutWhenNoneIsFarOrThereIsNone(Type kind, int hits)
+    {
+        GameObject foe = Foe(new Vector3(0, 1, -3), kind);
+        Game.Hud.nivel = 1;
+        Scenes.Make("reps_1_1").transform.position = new Vector3(0, 1, 30);
+        Host.Step();
+        Hit("sp_1", hits);
+        Assert.Equal((0f, 30f), (foe.transform.position.x, foe.transform.position.z));
+
+        foreach (int nivel in new[] { 2, 3 })
+        {
+            Game.Hud.nivel = nivel;
+            if (nivel == 2) Scenes.Make("reps_2_1").transform.position = Capsule.transform.position;
+            Host.Step();
+            Vector3 before = foe.transform.position;
+            Hit("sp_1", hits);
+            Assert.Equal(before, foe.transform.position);
+        }
     }
 
     [Theory]
@@ -170,7 +198,7 @@ public class EnemyTests
         Foe(new Vector3(0, 1, -3), typeof(enn_pawns_mini_react));
         Host.Step();
         Hit("sp_1", 2);
-        Assert.Equal(125 + 25, Game.Hud.castiga);
+        Assert.Equal(100 + 25, Game.Hud.castiga);
     }
 
     [Fact]
