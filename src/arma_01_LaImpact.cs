@@ -30,7 +30,7 @@ public class arma_01_LaImpact : MonoBehaviour
 
             scr.indications_go_planet_5();
 
-            ParticleSystem one = (ParticleSystem)Instantiate(stars, transform.position, transform.rotation);
+            ParticleSystem one = Instantiate(stars, transform.position, transform.rotation);
             Destroy(one.gameObject, 5);
             // Destroy takes effect at the end of the frame, so the weapon fields below are still
             // updated.

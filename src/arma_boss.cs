@@ -41,7 +41,7 @@ public class arma_boss : MonoBehaviour
              snt.cut_viking();
            
                 // The effect spawns at the player's position and is destroyed after 2 seconds.
-                ParticleSystem one = (ParticleSystem)Instantiate(stars, collision.transform.position, transform.rotation);
+                ParticleSystem one = Instantiate(stars, collision.transform.position, transform.rotation);
                 Destroy(one.gameObject, 2);
             //damage
             scr.mark = scr.mark - 50;

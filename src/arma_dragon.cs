@@ -31,7 +31,7 @@ public class arma_dragon : MonoBehaviour {
 			// OnTriggerStay fires every physics step while overlapping, so once keeps it to one
 			// hit per contact.
 			if(once == 0){
-				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation);
 				Destroy(cur.gameObject, 2.0f);
 				scr.mark = scr.mark - 40;
 				once = 1;

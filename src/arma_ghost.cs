@@ -33,7 +33,7 @@ public class arma_ghost : MonoBehaviour {
 			// each step.
 			if(once == 0){
 				snt.musca_05();
-				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation);
 				Destroy(cur.gameObject, 2.0f);
 				scr.mark = scr.mark - 10;
 				once = 1;

@@ -37,7 +37,7 @@ public class arma_guard : MonoBehaviour {
 			if(once == 0){
 				snt.musca_02();
 				snt.cut_viking();
-				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation);
 				Destroy(cur.gameObject, 2.0f);
 				scr.mark = scr.mark - 20;
 				once = 1;

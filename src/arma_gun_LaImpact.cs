@@ -26,7 +26,7 @@ public class arma_gun_LaImpact : MonoBehaviour {
 		
 		if (collision.tag=="ego"){
 			scr.indications_go_planet_6();
-			ParticleSystem cur=Instantiate(stars,transform.position,transform.rotation) as ParticleSystem;
+			ParticleSystem cur=Instantiate(stars,transform.position,transform.rotation);
 			Destroy(cur.gameObject,5.0f);
 			// Destroy is deferred to frame end, so the lines below still run this call.
 			Destroy(gameObject,0.0f);		

@@ -26,7 +26,7 @@ public class arma_laser_LaImpact : MonoBehaviour {
 		if (collision.tag=="ego"){
 			
 			scr.indications_go_planet_7();
-			ParticleSystem cur=Instantiate(stars,transform.position,transform.rotation) as ParticleSystem;
+			ParticleSystem cur=Instantiate(stars,transform.position,transform.rotation);
 			Destroy(cur.gameObject,5.0f);
 			// Destruction happens after this frame, so the upgrade lines below still run.
 			Destroy(gameObject,0.0f);		

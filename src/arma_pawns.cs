@@ -33,7 +33,7 @@ public class arma_pawns : MonoBehaviour {
 			// Stay fires every physics step; once stops repeated deductions during one overlap.
 			if(once == 0){
 				snt.musca_01();
-				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation);
 				Destroy(cur.gameObject, 2.0f);
 				scr.mark = scr.mark - 10;
 				once = 1;

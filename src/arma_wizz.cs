@@ -27,7 +27,7 @@ public class arma_wizz : MonoBehaviour {
 		if (collision.tag == "ego") {
 			// Latch so a continuous overlap costs 30 once, not every physics step.
 			if (once == 0) {
-				ParticleSystem cur = Instantiate (stars, collision.transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem cur = Instantiate (stars, collision.transform.position, transform.rotation);
 				Destroy (cur.gameObject, 2.0f);
 				scr.mark = scr.mark - 30;
 				once = 1;

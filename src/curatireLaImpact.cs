@@ -36,7 +36,7 @@ public class curatireLaImpact : MonoBehaviour {
 			Vector3 nPos=new Vector3(transform.position.x,transform.position.y+1.5f,transform.position.z);
 			Quaternion nRot=transform.rotation;
 			Destroy(gameObject,0.0f);
-			ParticleSystem cur=Instantiate(stars,nPos,nRot) as ParticleSystem;
+			ParticleSystem cur=Instantiate(stars,nPos,nRot);
 			Destroy(cur.gameObject,5.0f);			
 		}
 		

@@ -136,7 +136,7 @@ public void shine(){
 
 	Vector3 fp = new Vector3(transform.position.x, 0f, transform.position.z); //part. ex. este la inaltimea podelei
 	// Placed at floor height (y = 0) under the enemy rather than at its own height.
-	ParticleSystem ps = Instantiate(stars4, fp, transform.rotation) as ParticleSystem;
+	ParticleSystem ps = Instantiate(stars4, fp, transform.rotation);
 	Destroy(ps.gameObject, 5.0f);
 
 }
@@ -229,7 +229,7 @@ transform.position= new Vector3(xt,yt,zt);
 		inViata=inViata+1;
 
 		//efectul particulelor::
-		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation);
 		Destroy(ps.gameObject, 5.0f);
 		snt.taie();//sunet
 
@@ -240,7 +240,7 @@ transform.position= new Vector3(xt,yt,zt);
 
 				else if (once_on_first==1) {scr.cresc_scor(killval/4);}//cu pena
 
-				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation);
 				Destroy(pss.gameObject, 5.0f);
 
 				// lives_gen 0 respawns the enemy in place of removing it; with 1 the object is
@@ -289,7 +289,7 @@ transform.position= new Vector3(xt,yt,zt);
 		inViata=inViata+1;
 
 		//efectul particulelor::
-		ParticleSystem ps = Instantiate(stars1, cl.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem ps = Instantiate(stars1, cl.transform.position, transform.rotation);
 		Destroy(ps.gameObject, 5.0f);
 
 			// Bullet kills use a fixed 15, not hits_for_die.
@@ -299,7 +299,7 @@ transform.position= new Vector3(xt,yt,zt);
 
 				else if (once_on_first==1) {scr.cresc_scor(killval/4);}//cu pena
 
-				ParticleSystem pss = Instantiate(stars3, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem pss = Instantiate(stars3, transform.position, transform.rotation);
 				Destroy(pss.gameObject, 5.0f);
 
 				if(scr.lives_gen==0) {
@@ -342,7 +342,7 @@ transform.position= new Vector3(xt,yt,zt);
 		inViata=inViata+1;
 
 		//efectul particulelor::
-		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation);
 		Destroy(ps.gameObject, 5.0f);
 
 			// With inViata starting at 0 and incremented just above, one laser hit always kills.
@@ -352,7 +352,7 @@ transform.position= new Vector3(xt,yt,zt);
 
 				else if (once_on_first==1) {scr.cresc_scor(killval/4);}//cu pena
 
-				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation);
 				Destroy(pss.gameObject, 5.0f);
 
 				if(scr.lives_gen==0) {

@@ -306,7 +306,7 @@ public void gloanteGenerator() {
 
 
 					GameObject bulletRight;
-					bulletRight = Instantiate(prefabBullet, transform.Find("enS").transform.position, transform.Find("enS").transform.rotation) as GameObject;
+					bulletRight = Instantiate(prefabBullet, transform.Find("enS").transform.position, transform.Find("enS").transform.rotation);
 
 					shootForce=500;
 

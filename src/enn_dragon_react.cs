@@ -139,7 +139,7 @@ public void shine(){
 
 
 	Vector3 fp = new Vector3(transform.position.x, 0f, transform.position.z); //part. ex. este la inaltimea podelei
-	ParticleSystem ps = Instantiate(stars4, fp, transform.rotation) as ParticleSystem;
+	ParticleSystem ps = Instantiate(stars4, fp, transform.rotation);
 	Destroy(ps.gameObject, 5.0f);
 
 }
@@ -215,7 +215,7 @@ transform.position= new Vector3(xt,yt,zt);
 		inViata=inViata+1;
 
 		//efectul particulelor::
-		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation);
 		Destroy(ps.gameObject, 5.0f);
 		snt.taie();//sunet
 
@@ -225,7 +225,7 @@ transform.position= new Vector3(xt,yt,zt);
 
 				else if (once_on_first==1) {scr.cresc_scor(killval/4);}//cu pena
 
-				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation);
 				Destroy(pss.gameObject, 5.0f);
 
 				// 0 respawns the dragon, 1 destroys it.
@@ -268,7 +268,7 @@ transform.position= new Vector3(xt,yt,zt);
 		inViata=inViata+1;
 
 		//efectul particulelor::
-		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation);
 		Destroy(ps.gameObject, 5.0f);
 
 			if (inViata>=1) {
@@ -277,7 +277,7 @@ transform.position= new Vector3(xt,yt,zt);
 
 				else if (once_on_first==1) {scr.cresc_scor(killval/4);}//cu pena
 
-				ParticleSystem pss = Instantiate(stars3, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem pss = Instantiate(stars3, transform.position, transform.rotation);
 				Destroy(pss.gameObject, 5.0f);
 
 				if(scr.lives_gen==0) {
@@ -315,7 +315,7 @@ transform.position= new Vector3(xt,yt,zt);
 		inViata=inViata+1;
 
 		//efectul particulelor::
-		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem ps = Instantiate(stars2, cl.transform.position, transform.rotation);
 		Destroy(ps.gameObject, 5.0f);
 
 			if (inViata>=1) {
@@ -324,7 +324,7 @@ transform.position= new Vector3(xt,yt,zt);
 
 				else if (once_on_first==1) {scr.cresc_scor(killval/4);}//cu pena
 
-				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem pss = Instantiate(stars, transform.position, transform.rotation);
 				Destroy(pss.gameObject, 5.0f);
 
 				if(scr.lives_gen==0) {

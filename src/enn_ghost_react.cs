@@ -85,7 +85,7 @@ public class enn_ghost_react : MonoBehaviour {
 
 	public void shine()	{
 
-			ParticleSystem newParticleSystem = Instantiate(this.stars4, new Vector3(this.transform.position.x, 0, this.transform.position.z), this.transform.rotation) as ParticleSystem;
+			ParticleSystem newParticleSystem = Instantiate(this.stars4, new Vector3(this.transform.position.x, 0, this.transform.position.z), this.transform.rotation);
 			Destroy(newParticleSystem.gameObject, 5);
 	}
 
@@ -106,7 +106,7 @@ public class enn_ghost_react : MonoBehaviour {
 			return;
 		}
 		// Upper bound is exclusive, giving 1..max_reps.
-		int randoz = Random.Range((int) 1, (int) max_reps+1);
+		int randoz = Random.Range(1, max_reps+1);
 		float gog = Vector3.Distance(cobos.capsula.transform.position, GameObject.Find("reps_" + level + "_" + randoz).transform.position);
 
 		if(gog<= 6 && incercari<10*max_reps)
@@ -139,7 +139,7 @@ public class enn_ghost_react : MonoBehaviour {
 		{	
 			inViata=inViata+1;
 
-			ParticleSystem newParticleSystem = Instantiate(this.stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem newParticleSystem = Instantiate(this.stars2, cl.transform.position, transform.rotation);
 			Destroy(newParticleSystem.gameObject, 5);
 
 			snt.taie();
@@ -158,7 +158,7 @@ public class enn_ghost_react : MonoBehaviour {
 					scr.cresc_scor(killval/4);
 				}
 				
-				ParticleSystem newParticleSystem1 = Instantiate(this.stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem newParticleSystem1 = Instantiate(this.stars, transform.position, transform.rotation);
 				Destroy(newParticleSystem1.gameObject, 5);
 				// lives_gen 0 respawns the enemy with hit count reset; 1 destroys it.
 				if(scr.lives_gen==0)
@@ -188,7 +188,7 @@ public class enn_ghost_react : MonoBehaviour {
 		{	
 			inViata=inViata+1;
 			
-			ParticleSystem newParticleSystem = Instantiate(this.stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem newParticleSystem = Instantiate(this.stars2, cl.transform.position, transform.rotation);
 			Destroy(newParticleSystem.gameObject, 5);
 			snt.musca_07();
 			// Bullets and laser kill on the first hit regardless of hits_for_die.
@@ -205,7 +205,7 @@ public class enn_ghost_react : MonoBehaviour {
 					scr.cresc_scor(killval/4);
 				}
 				
-				ParticleSystem newParticleSystem1 = Instantiate(this.stars3, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem newParticleSystem1 = Instantiate(this.stars3, transform.position, transform.rotation);
 				Destroy(newParticleSystem1.gameObject, 5);
 				if(scr.lives_gen==0)
 				{
@@ -234,7 +234,7 @@ public class enn_ghost_react : MonoBehaviour {
 		{	
 			inViata=inViata+1;
 			
-			ParticleSystem newParticleSystem = Instantiate(this.stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem newParticleSystem = Instantiate(this.stars2, cl.transform.position, transform.rotation);
 			Destroy(newParticleSystem.gameObject, 5);
 
 			if(inViata>= 1)
@@ -251,7 +251,7 @@ public class enn_ghost_react : MonoBehaviour {
 				}
 				
 				
-				ParticleSystem newParticleSystem1 = Instantiate(this.stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem newParticleSystem1 = Instantiate(this.stars, transform.position, transform.rotation);
 				Destroy(newParticleSystem1.gameObject, 5);
 				if(scr.lives_gen==0)
 				{

@@ -98,7 +98,7 @@ public class enn_guards_react : MonoBehaviour {
 
     public void shine() {
 	// The effect is placed at height 0 under the guard, not at its own height.
-	ParticleSystem particle = (ParticleSystem)Instantiate(stars4, new Vector3(transform.position.x, 0, transform.position.z), transform.rotation);
+	ParticleSystem particle = Instantiate(stars4, new Vector3(transform.position.x, 0, transform.position.z), transform.rotation);
         Destroy(particle.gameObject, 5f);
     }
 
@@ -160,7 +160,7 @@ public class enn_guards_react : MonoBehaviour {
         if (posibilMort == 1) {
             impinge();
             inViata = inViata + 1;
-            ParticleSystem particle = (ParticleSystem)Instantiate(stars2, cl.transform.position, transform.rotation);
+            ParticleSystem particle = Instantiate(stars2, cl.transform.position, transform.rotation);
             Destroy(particle.gameObject, 5f);
             snt.taie(); //pregateste sunetul taierii de sabie
 
@@ -176,7 +176,7 @@ public class enn_guards_react : MonoBehaviour {
                     scr.cresc_scor(killval/4);
                 }
 
-                ParticleSystem particle2 = (ParticleSystem)Instantiate(stars, transform.position, transform.rotation);
+                ParticleSystem particle2 = Instantiate(stars, transform.position, transform.rotation);
                 Destroy(particle2.gameObject, 5f);
 
 		// With lives_gen 0 the guard respawns with a fresh hit count; with 1 it is destroyed.
@@ -207,7 +207,7 @@ public class enn_guards_react : MonoBehaviour {
 
         if (posibilMort == 1) {
             inViata = inViata + 1;
-            ParticleSystem particle = (ParticleSystem)Instantiate(stars1, cl.transform.position, transform.rotation);
+            ParticleSystem particle = Instantiate(stars1, cl.transform.position, transform.rotation);
             Destroy(particle.gameObject, 5f);
 
             if (inViata >= 12)
@@ -223,7 +223,7 @@ public class enn_guards_react : MonoBehaviour {
 
                 snt.musca_07();
 
-                ParticleSystem particle2 = (ParticleSystem)Instantiate(stars3, transform.position, transform.rotation);
+                ParticleSystem particle2 = Instantiate(stars3, transform.position, transform.rotation);
                 Destroy(particle2.gameObject, 5f);
 
 		if (scr.lives_gen == 0) {
@@ -251,7 +251,7 @@ public class enn_guards_react : MonoBehaviour {
     void lov_sabie_laser(Collider cl) {
         if (posibilMort == 1) {
             inViata = inViata + 1;
-            ParticleSystem particle = (ParticleSystem)Instantiate(stars2, cl.transform.position, transform.rotation);
+            ParticleSystem particle = Instantiate(stars2, cl.transform.position, transform.rotation);
             Destroy(particle.gameObject, 5f);
 
             if (inViata >= 1) {
@@ -264,7 +264,7 @@ public class enn_guards_react : MonoBehaviour {
                     scr.cresc_scor(killval/4);
                 }
 
-                ParticleSystem particle2 = (ParticleSystem)Instantiate(stars, transform.position, transform.rotation);
+                ParticleSystem particle2 = Instantiate(stars, transform.position, transform.rotation);
                 Destroy(particle2.gameObject, 5f);
 
 		if (scr.lives_gen == 0) {

@@ -85,7 +85,7 @@ public class enn_pawns_max_react : MonoBehaviour {
     }
 
     public void shine() {
-        ParticleSystem particle = (ParticleSystem)Instantiate(stars4, new Vector3(transform.position.x, 0, transform.position.z), transform.rotation);
+        ParticleSystem particle = Instantiate(stars4, new Vector3(transform.position.x, 0, transform.position.z), transform.rotation);
         Destroy(particle.gameObject, 5f);
     }
 
@@ -139,7 +139,7 @@ public class enn_pawns_max_react : MonoBehaviour {
         if (posibilMort == 1) {
             impinge();
             inViata = inViata + 1;
-            ParticleSystem particle = (ParticleSystem)Instantiate(stars2, cl.transform.position, transform.rotation);
+            ParticleSystem particle = Instantiate(stars2, cl.transform.position, transform.rotation);
             Destroy(particle.gameObject, 5f);
             snt.taie(); //pregateste sunetul taierii de sabie
 
@@ -154,7 +154,7 @@ public class enn_pawns_max_react : MonoBehaviour {
                     scr.cresc_scor(killval/4);
                 }
 
-                ParticleSystem particle2 = (ParticleSystem)Instantiate(stars, transform.position, transform.rotation);
+                ParticleSystem particle2 = Instantiate(stars, transform.position, transform.rotation);
                 Destroy(particle2.gameObject, 5f);
 		if (scr.lives_gen == 0) {
                 takePos();
@@ -183,7 +183,7 @@ public class enn_pawns_max_react : MonoBehaviour {
 
         if (posibilMort == 1) {
             inViata = inViata + 1;
-            ParticleSystem particle = (ParticleSystem)Instantiate(stars2, cl.transform.position, transform.rotation);
+            ParticleSystem particle = Instantiate(stars2, cl.transform.position, transform.rotation);
             Destroy(particle.gameObject, 5f);
 
             snt.musca_07();
@@ -199,7 +199,7 @@ public class enn_pawns_max_react : MonoBehaviour {
                     scr.cresc_scor(killval/4);
                 }
 
-                ParticleSystem particle2 = (ParticleSystem)Instantiate(stars3, transform.position, transform.rotation);
+                ParticleSystem particle2 = Instantiate(stars3, transform.position, transform.rotation);
                 Destroy(particle2.gameObject, 5f);
 
 		if (scr.lives_gen == 0) {
@@ -224,7 +224,7 @@ public class enn_pawns_max_react : MonoBehaviour {
     void lov_sabie_laser(Collider cl) {
         if (posibilMort == 1) {
             inViata = inViata + 1;
-            ParticleSystem particle = (ParticleSystem)Instantiate(stars2, cl.transform.position, transform.rotation);
+            ParticleSystem particle = Instantiate(stars2, cl.transform.position, transform.rotation);
             Destroy(particle.gameObject, 5f);
 
             if (inViata >= 1) {
@@ -237,7 +237,7 @@ public class enn_pawns_max_react : MonoBehaviour {
                     scr.cresc_scor(killval/4);
                 }
 
-                ParticleSystem particle2 = (ParticleSystem)Instantiate(stars, transform.position, transform.rotation);
+                ParticleSystem particle2 = Instantiate(stars, transform.position, transform.rotation);
                 Destroy(particle2.gameObject, 5f);
 
 		if (scr.lives_gen == 0) {

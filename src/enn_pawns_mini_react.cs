@@ -98,7 +98,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 	public void shine()
 	{
 		
-		ParticleSystem instance = Instantiate(stars4, new Vector3(transform.position.x,0,transform.position.z), transform.rotation) as ParticleSystem;
+		ParticleSystem instance = Instantiate(stars4, new Vector3(transform.position.x,0,transform.position.z), transform.rotation);
 		GameObject instance2 = instance.gameObject;
 		Destroy(instance2,5);					
 		
@@ -147,7 +147,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		if(posibilMort==1)
 		{
 			inViata = inViata + 1;
-			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation);
 			GameObject instance3 = instance2.gameObject;
 			Destroy(instance3,5);	
 			snt.taie();
@@ -165,7 +165,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 				{
 					scr.cresc_scor(killval/4);
 				}
-				ParticleSystem instance = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem instance = Instantiate(stars, transform.position, transform.rotation);
 				GameObject instance1 = instance.gameObject;
 				Destroy(instance1,5);	
 			
@@ -197,7 +197,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		if(posibilMort==1)
 		{
 			inViata = inViata + 1;
-			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation);
 			GameObject instance3 = instance2.gameObject;
 			Destroy(instance3,5);
 			snt.musca_07();
@@ -213,7 +213,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 				{
 					scr.cresc_scor(killval/4);
 				}
-				ParticleSystem instance = Instantiate(stars3, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem instance = Instantiate(stars3, transform.position, transform.rotation);
 				GameObject instance1 = instance.gameObject;
 				Destroy(instance1,5);	
 
@@ -242,7 +242,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		if(posibilMort==1)
 		{
 			inViata = inViata + 1;
-			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation);
 			GameObject instance3 = instance2.gameObject;
 			Destroy(instance3,5);	
 			if(inViata >= 1) // de fiecare data cand ne lovim
@@ -256,7 +256,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 				{
 					scr.cresc_scor(killval/4);
 				}
-				ParticleSystem instance = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+				ParticleSystem instance = Instantiate(stars, transform.position, transform.rotation);
 				GameObject instance1 = instance.gameObject;
 				Destroy(instance1,5);	
 

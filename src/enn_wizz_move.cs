@@ -261,7 +261,7 @@ public class enn_wizz_move : MonoBehaviour {
 	public void gloanteGenerator() 
 	{
 		snt.trage_02();
-		GameObject projectileB = Instantiate(prefabBullet,transform.Find("enS").transform.position, transform.Find("enS").transform.rotation) as GameObject;
+		GameObject projectileB = Instantiate(prefabBullet,transform.Find("enS").transform.position, transform.Find("enS").transform.rotation);
 		shootForce=1000;
 		projectileB.GetComponent<Rigidbody>().mass = 1f;
 		// A continuous-mode force of 1000 on mass 1, applied in one frame, so launch speed depends

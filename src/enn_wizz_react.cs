@@ -86,7 +86,7 @@ public class enn_wizz_react : MonoBehaviour {
      public void shine()
 	 { 
 	   ParticleSystem clone2;
-	   clone2 = Instantiate(stars4, new Vector3(transform.position.x, 0, transform.position.z), transform.rotation) as ParticleSystem;
+	   clone2 = Instantiate(stars4, new Vector3(transform.position.x, 0, transform.position.z), transform.rotation);
 	   Destroy(clone2.gameObject, 5);
 
 	 }
@@ -153,7 +153,7 @@ public class enn_wizz_react : MonoBehaviour {
 	 impinge ();
 	 inViata=inViata + 1;
      ParticleSystem clone2;
-	 clone2 = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+	 clone2 = Instantiate(stars2, cl.transform.position, transform.rotation);
 	 Destroy(clone2.gameObject, 5);
 	 snt.taie();
 	  if(inViata >= hits_for_die)
@@ -169,7 +169,7 @@ public class enn_wizz_react : MonoBehaviour {
 		 scr.cresc_scor(killval/4);
 		 }
 	   ParticleSystem clone;
-	   clone = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+	   clone = Instantiate(stars, transform.position, transform.rotation);
 	   Destroy(clone.gameObject, 5);
 	   
 	   // lives_gen 0 respawns with the hit count reset; lives_gen 1 destroys this enemy.
@@ -201,7 +201,7 @@ public class enn_wizz_react : MonoBehaviour {
      {
 	 inViata=inViata + 1;
      ParticleSystem clone2;
-	 clone2 = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+	 clone2 = Instantiate(stars2, cl.transform.position, transform.rotation);
 	 Destroy(clone2.gameObject, 5);
 	 snt.musca_07();
 	  // Bullet hits kill on the first hit, whatever hits_for_die is.
@@ -217,7 +217,7 @@ public class enn_wizz_react : MonoBehaviour {
 		 scr.cresc_scor(killval/4);
 		 }
 	   ParticleSystem clone;
-	   clone = Instantiate(stars3, transform.position, transform.rotation) as ParticleSystem;
+	   clone = Instantiate(stars3, transform.position, transform.rotation);
 	   Destroy(clone.gameObject, 5);
 	   
 	   if(scr.lives_gen==0){
@@ -243,7 +243,7 @@ public class enn_wizz_react : MonoBehaviour {
      {
 	 inViata=inViata + 1;
      ParticleSystem clone2;
-	 clone2 = Instantiate(stars2, cl.transform.position, transform.rotation) as ParticleSystem;
+	 clone2 = Instantiate(stars2, cl.transform.position, transform.rotation);
 	 Destroy(clone2.gameObject, 5);
  
 	  // Laser hits also kill on the first hit and play no hit sound.
@@ -259,7 +259,7 @@ public class enn_wizz_react : MonoBehaviour {
 		 scr.cresc_scor(killval/4);
 		 }
 	   ParticleSystem clone;
-	   clone = Instantiate(stars, transform.position, transform.rotation) as ParticleSystem;
+	   clone = Instantiate(stars, transform.position, transform.rotation);
 	   Destroy(clone.gameObject, 5);
 	   
 	   if(scr.lives_gen==0){

@@ -35,8 +35,8 @@ public class explozieLaImpactCu : MonoBehaviour {
 			Destroy(gameObject, 0);
 			ParticleSystem clone;
 	    	GameObject stars2Clone;
-	   		clone = Instantiate(stars, p1, ps) as ParticleSystem;
-		   stars2Clone = Instantiate(stars2, p1, ps) as GameObject;
+	   		clone = Instantiate(stars, p1, ps);
+		   stars2Clone = Instantiate(stars2, p1, ps);
 	   	   sdr.explodezi();
 		   Destroy(clone.gameObject, 5);
 		   Destroy(stars2Clone.gameObject, 1);

@@ -229,7 +229,7 @@ public class fps : MonoBehaviour {
 		runGame = 1;
 		GameObject go01 = (GameObject)Resources.Load("lines", typeof(GameObject));
 		stars3 = go01.GetComponent<ParticleSystem>();
-		ParticleSystem go02 = Instantiate (stars3, dfg.transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem go02 = Instantiate (stars3, dfg.transform.position, transform.rotation);
 		Destroy(go02.gameObject, 20.0f);
 		camRot = transform.eulerAngles.x;
 		rotY = 180;
@@ -510,7 +510,7 @@ public class fps : MonoBehaviour {
 
 		// The bullet spawns at SenseF with its rotation and is pushed along its forward axis with
 		// force 2000. It is tagged sp_3 and destroyed after 4.5 s, so missed shots do not pile up.
-		GameObject bullet = Instantiate (prefabBullet, colim.transform.position, GameObject.Find ("SenseF").transform.rotation) as GameObject;
+		GameObject bullet = Instantiate (prefabBullet, colim.transform.position, GameObject.Find ("SenseF").transform.rotation);
 		shootForce = 2000; 
 		bullet.GetComponent <Rigidbody>().mass = 1;
 		bullet.GetComponent<Rigidbody>().AddForce (GameObject.Find ("SenseF").transform.forward * shootForce);
@@ -963,7 +963,7 @@ public class fps : MonoBehaviour {
 				
 				mortal = 1;
 				if(onceT == 0){
-					st2 = Instantiate (stars2, spada.transform.position, spada.transform.rotation) as GameObject;
+					st2 = Instantiate (stars2, spada.transform.position, spada.transform.rotation);
 					st2.transform.parent = spada.transform;
 					if(dfg.inContact == 1){
 						if(misc == 2){

@@ -65,7 +65,7 @@ private void OnTriggerEnter(Collider collision)
 
 		// Instantiating from the prefab component clones the whole prefab; the clone is removed
 		// after 5 seconds.
-		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation);
 		Destroy(sistem.gameObject, 5f);
 
 

@@ -57,7 +57,7 @@ private void OnTriggerEnter(Collider collision)
 
 
 		Destroy(transform.parent.gameObject);
-		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation);
 		Destroy(sistem.gameObject, 5f);
 
 		}

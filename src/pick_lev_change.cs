@@ -49,7 +49,7 @@ private void OnTriggerEnter(Collider collision)
         snt.ridica();
 		scr.cresc_scor(500);
 		scr.indications_go_planet_4();
-		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation);
 		Destroy(sistem.gameObject, 5f);
 		Destroy(gameObject);
 		}

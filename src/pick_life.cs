@@ -60,7 +60,7 @@ private void OnTriggerEnter(Collider collision)
 		// Destroy is deferred to the end of the frame, so transform.position is still valid for
 		// the effect below.
 		Destroy(gameObject);
-		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation) as ParticleSystem;
+		ParticleSystem sistem = Instantiate(stars2, transform.position, transform.rotation);
 		Destroy(sistem.gameObject, 5f);
 		}
 

@@ -393,7 +393,7 @@ public class react : MonoBehaviour
 				
 				Vector3 pos = ego.transform.position;
 				Quaternion rot = ego.transform.rotation;
-				ParticleSystem parts = Instantiate(die, pos, rot) as ParticleSystem;
+				ParticleSystem parts = Instantiate(die, pos, rot);
 				Destroy (parts.gameObject, 5f);
 				ego.GetComponent<Rigidbody>().isKinematic = true;
 				ego.GetComponent<Rigidbody>().detectCollisions = false; 
@@ -469,7 +469,7 @@ public class react : MonoBehaviour
 					ego.transform.position.y-1.5f,
 					ego.transform.position.z);
 				Quaternion rot = ego.transform.rotation;
-				ParticleSystem parts = Instantiate(level_left, pos, rot) as ParticleSystem;
+				ParticleSystem parts = Instantiate(level_left, pos, rot);
 				Destroy (parts.gameObject, 5f);
 			}
 			if (lovp == 250)

@@ -38,7 +38,7 @@ public class stop_respawn : MonoBehaviour {
 			}
 			
 			Destroy (gameObject);
-			ParticleSystem parts = Instantiate(stars2,transform.position, transform.rotation) as ParticleSystem;
+			ParticleSystem parts = Instantiate(stars2,transform.position, transform.rotation);
 			Destroy (parts.gameObject, 5f); 
 		}
 	}
