@@ -99,8 +99,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 	{
 		
 		ParticleSystem instance = Instantiate(stars4, new Vector3(transform.position.x,0,transform.position.z), transform.rotation);
-		GameObject instance2 = instance.gameObject;
-		Destroy(instance2,5);					
+		Destroy(instance.gameObject,5);					
 		
 	}	
 
@@ -148,8 +147,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		{
 			inViata = inViata + 1;
 			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation);
-			GameObject instance3 = instance2.gameObject;
-			Destroy(instance3,5);	
+			Destroy(instance2.gameObject,5);	
 			snt.taie();
 			// hits_for_die is 1 from Start, so the first physical sword hit kills.
 			if(inViata >= hits_for_die) // de fiecare data cand ne lovim
@@ -166,8 +164,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 					scr.cresc_scor(killval/4);
 				}
 				ParticleSystem instance = Instantiate(stars, transform.position, transform.rotation);
-				GameObject instance1 = instance.gameObject;
-				Destroy(instance1,5);	
+				Destroy(instance.gameObject,5);	
 			
 				// lives_gen 0 respawns the same enemy elsewhere and resets its hit count; 1
 				// destroys it.
@@ -198,8 +195,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		{
 			inViata = inViata + 1;
 			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation);
-			GameObject instance3 = instance2.gameObject;
-			Destroy(instance3,5);
+			Destroy(instance2.gameObject,5);
 			snt.musca_07();
 			// Bullet hits kill at once regardless of hits_for_die.
 			if(inViata >= 1) // de fiecare data cand ne lovim
@@ -214,8 +210,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 					scr.cresc_scor(killval/4);
 				}
 				ParticleSystem instance = Instantiate(stars3, transform.position, transform.rotation);
-				GameObject instance1 = instance.gameObject;
-				Destroy(instance1,5);	
+				Destroy(instance.gameObject,5);	
 
 				if (scr.lives_gen == 0)
 				{	
@@ -243,8 +238,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		{
 			inViata = inViata + 1;
 			ParticleSystem instance2 = Instantiate(stars2, cl.transform.position, transform.rotation);
-			GameObject instance3 = instance2.gameObject;
-			Destroy(instance3,5);	
+			Destroy(instance2.gameObject,5);	
 			if(inViata >= 1) // de fiecare data cand ne lovim
 			{		
 				if(once_on_first == 0)
@@ -257,8 +251,7 @@ public class enn_pawns_mini_react : MonoBehaviour {
 					scr.cresc_scor(killval/4);
 				}
 				ParticleSystem instance = Instantiate(stars, transform.position, transform.rotation);
-				GameObject instance1 = instance.gameObject;
-				Destroy(instance1,5);	
+				Destroy(instance.gameObject,5);	
 
 				if (scr.lives_gen == 0)
 				{	

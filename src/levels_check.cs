@@ -99,12 +99,9 @@ private void OnTriggerEnter(Collider collision)
 
 	// Integer Range excludes the upper bound, so spawn points reps_<nivel>_0 to reps_<nivel>_5
 	// must all exist.
-	int faca = Random.Range(0, 6);
-	float xx1 = GameObject.Find ("reps_" + scr.nivel + "_" + faca).transform.position.x;
-	float yy1 = GameObject.Find ("reps_" + scr.nivel + "_" + faca).transform.position.y;
-	float zz1 = GameObject.Find ("reps_" + scr.nivel + "_" + faca).transform.position.z;
+	int valpos = Random.Range(0, 6);
 
-		GameObject go1 = Instantiate(Resources.Load(respawnul, typeof(GameObject)), new Vector3(xx1,yy1,zz1), transform.rotation) as GameObject;
+		Instantiate(Resources.Load(respawnul, typeof(GameObject)), GameObject.Find ("reps_" + scr.nivel + "_" + valpos).transform.position, transform.rotation);
 
 
 
