@@ -13,8 +13,8 @@ public class arma_01_LaImpact : MonoBehaviour
 
     void Start()
     {
-        GameObject po = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
-        stars = po.GetComponent<ParticleSystem>();
+        GameObject starsPrefab = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
+        stars = starsPrefab.GetComponent<ParticleSystem>();
         // Needs scene objects named "Capsule" with child "Capsule_GameObject" and "points";
         // otherwise Find returns null.
         cobos = GameObject.Find("Capsule").transform.Find("Capsule_GameObject").GetComponent<fps>();
@@ -30,8 +30,8 @@ public class arma_01_LaImpact : MonoBehaviour
 
             scr.indications_go_planet_5();
 
-            ParticleSystem one = Instantiate(stars, transform.position, transform.rotation);
-            Destroy(one.gameObject, 5);
+            ParticleSystem cur = Instantiate(stars, transform.position, transform.rotation);
+            Destroy(cur.gameObject, 5);
             // Destroy takes effect at the end of the frame, so the weapon fields below are still
             // updated.
             Destroy(this.gameObject, 0);

@@ -19,8 +19,8 @@ public class arma_boss : MonoBehaviour
         once = 0;
        inPush = 0; //am bufnita?????????
             scr = GameObject.Find("points").GetComponent<react>();
-            GameObject po = (GameObject)Resources.Load("sange_hit", typeof(GameObject));
-            stars = po.GetComponent<ParticleSystem>();
+            GameObject starsPrefab = (GameObject)Resources.Load("sange_hit", typeof(GameObject));
+            stars = starsPrefab.GetComponent<ParticleSystem>();
         ctg = GameObject.Find("morti").GetComponent<counting>();
         // Read once at start, so later changes to enn_02_raneste_cu are not picked up.
         vatamarea = ctg.enn_02_raneste_cu;
@@ -41,8 +41,8 @@ public class arma_boss : MonoBehaviour
              snt.cut_viking();
            
                 // The effect spawns at the player's position and is destroyed after 2 seconds.
-                ParticleSystem one = Instantiate(stars, collision.transform.position, transform.rotation);
-                Destroy(one.gameObject, 2);
+                ParticleSystem cur = Instantiate(stars, collision.transform.position, transform.rotation);
+                Destroy(cur.gameObject, 2);
             //damage
             scr.mark = scr.mark - 50;
            

@@ -17,8 +17,8 @@ public class arma_dragon : MonoBehaviour {
 	void Start () {
 		inPush = 0;
 		scr = GameObject.Find ("points").GetComponent<react> ();
-		GameObject srun = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		ctg = GameObject.Find ("morti").GetComponent<counting> ();
 		// Read from counting but never used here; the penalty below is the literal 40.
 		vatamarea = ctg.enn_04_raneste_cu;

@@ -17,8 +17,8 @@ public class arma_ghost : MonoBehaviour {
 	void Start () {
 		inPush = 0;
 		scr = GameObject.Find ("points").GetComponent<react> ();
-		GameObject srun = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		ctg = GameObject.Find ("morti").GetComponent<counting> ();
 		// Stored only; the deduction below is the literal 10, not this value.
 		vatamarea = ctg.enn_05_raneste_cu;

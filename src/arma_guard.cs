@@ -19,8 +19,8 @@ public class arma_guard : MonoBehaviour {
 		once = 0;
 		inPush = 0;
 		scr = GameObject.Find ("points").GetComponent<react> ();
-		GameObject srun = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		ctg = GameObject.Find ("morti").GetComponent<counting> ();
 		vatamarea = ctg.enn_02_raneste_cu;
 		snt = GameObject.Find ("sounder").GetComponent<sunete>();

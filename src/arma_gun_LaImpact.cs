@@ -15,8 +15,8 @@ public class arma_gun_LaImpact : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject srun = (GameObject)Resources.Load ("IcySmoke", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("IcySmoke", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		cobos = GameObject.Find ("Capsule").transform.Find("Capsule_GameObject").GetComponent<fps> ();
 		scr = GameObject.Find ("points").GetComponent<react> ();
 	}

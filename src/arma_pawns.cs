@@ -18,8 +18,8 @@ public class arma_pawns : MonoBehaviour {
 	void Start () {
 		inPush = 0;
 		scr = GameObject.Find ("points").GetComponent<react> ();
-		GameObject srun = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		ctg = GameObject.Find ("morti").GetComponent<counting> ();
 		// Set to 100 but unused; the score cut below is the literal 10.
 		vatamarea = 100;

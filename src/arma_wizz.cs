@@ -15,8 +15,8 @@ public class arma_wizz : MonoBehaviour {
 	void Start () {
 		inPush = 0;
 		scr = GameObject.Find ("points").GetComponent<react> ();
-		GameObject srun = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		ctg = GameObject.Find ("morti").GetComponent<counting> ();
 		// Kept only; the deduction below uses the literal 30.
 		vatamarea = ctg.enn_03_raneste_cu;

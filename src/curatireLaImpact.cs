@@ -14,8 +14,8 @@ public class curatireLaImpact : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject srun = (GameObject)Resources.Load ("upChill", typeof(GameObject));
-		stars = srun.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("upChill", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		cobos = GameObject.Find ("Capsule").transform.Find("Capsule_GameObject").GetComponent<fps> ();
 		scr = GameObject.Find ("points").GetComponent<react> ();
 	}

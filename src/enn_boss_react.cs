@@ -191,16 +191,16 @@ transform.position= new Vector3(xt,yt,zt);
 	{
 
 
-	float c;
-	float s;
+	float dx;
+	float dz;
 
 	// Horizontal offset from the player to the boss; the impulse is 60 times this offset, so it
 	// grows with distance and pushes away from the player. At 2 units apart on x the impulse on x
 	// is 120.
-	c=-cobos.transform.position.x+GetComponent<Rigidbody>().transform.position.x;//se calculeaza ca-ul
-	s=-cobos.transform.position.z+GetComponent<Rigidbody>().transform.position.z;//se calculeaza sa-ul
+	dx=-cobos.transform.position.x+GetComponent<Rigidbody>().transform.position.x;//se calculeaza dx-ul
+	dz=-cobos.transform.position.z+GetComponent<Rigidbody>().transform.position.z;//se calculeaza dz-ul
 
-		GetComponent<Rigidbody>().AddForce(60*c,0,60*s, ForceMode.Impulse);
+		GetComponent<Rigidbody>().AddForce(60*dx,0,60*dz, ForceMode.Impulse);
 
 
 

@@ -191,14 +191,14 @@ transform.position= new Vector3(xt,yt,zt);
 	{
 
 
-	float c;
-	float s;
+	float dx;
+	float dz;
 
 	// Impulse is 60 times the horizontal offset from the player, pushing away from it.
-	c=-cobos.transform.position.x+GetComponent<Rigidbody>().transform.position.x;//se calculeaza ca-ul
-	s=-cobos.transform.position.z+GetComponent<Rigidbody>().transform.position.z;//se calculeaza sa-ul
+	dx=-cobos.transform.position.x+GetComponent<Rigidbody>().transform.position.x;//se calculeaza dx-ul
+	dz=-cobos.transform.position.z+GetComponent<Rigidbody>().transform.position.z;//se calculeaza dz-ul
 
-		GetComponent<Rigidbody>().AddForce(60*c,0,60*s, ForceMode.Impulse);
+		GetComponent<Rigidbody>().AddForce(60*dx,0,60*dz, ForceMode.Impulse);
 
 
 

@@ -42,17 +42,17 @@ public class enn_ghost_react : MonoBehaviour {
 		killval=600;
 		// Resources.Load throws an exception here via GetComponent if the prefab is not found
 		// under a Resources folder.
-		GameObject prefab = (GameObject) Resources.Load("debris_ghost", typeof(GameObject));
-		stars=prefab.GetComponent<ParticleSystem>();	
+		GameObject starsPrefab = (GameObject) Resources.Load("debris_ghost", typeof(GameObject));
+		stars=starsPrefab.GetComponent<ParticleSystem>();	
 		
-		GameObject prefabus = (GameObject) Resources.Load("sange_hit", typeof(GameObject));
-		stars2=prefabus.GetComponent<ParticleSystem>();	
+		GameObject starsPrefab2 = (GameObject) Resources.Load("sange_hit", typeof(GameObject));
+		stars2=starsPrefab2.GetComponent<ParticleSystem>();	
 
-		GameObject prefabus2 = (GameObject) Resources.Load("glont_kill", typeof(GameObject));
-		stars3=prefabus2.GetComponent<ParticleSystem>();	
+		GameObject starsPrefab3 = (GameObject) Resources.Load("glont_kill", typeof(GameObject));
+		stars3=starsPrefab3.GetComponent<ParticleSystem>();	
 
-		GameObject prefabus3 = (GameObject) Resources.Load("lines", typeof(GameObject));
-		stars4=prefabus3.GetComponent<ParticleSystem>();	
+		GameObject starsPrefab4 = (GameObject) Resources.Load("lines", typeof(GameObject));
+		stars4=starsPrefab4.GetComponent<ParticleSystem>();	
 
 		cobos=GameObject.Find("Capsule").transform.Find("Capsule_GameObject").GetComponent<fps>();
 		ctg=GameObject.Find("morti").GetComponent<counting>();
@@ -106,18 +106,18 @@ public class enn_ghost_react : MonoBehaviour {
 			return;
 		}
 		// Upper bound is exclusive, giving 1..max_reps.
-		int randoz = Random.Range(1, max_reps+1);
-		float gog = Vector3.Distance(cobos.capsula.transform.position, GameObject.Find("reps_" + level + "_" + randoz).transform.position);
+		int valpos = Random.Range(1, max_reps+1);
+		float distpoz = Vector3.Distance(cobos.capsula.transform.position, GameObject.Find("reps_" + level + "_" + valpos).transform.position);
 
-		if(gog<= 6 && incercari<10*max_reps)
+		if(distpoz<= 6 && incercari<10*max_reps)
 		{
 			takePos(incercari+1);
 		}
-		if(gog>6.0f)
+		if(distpoz>6.0f)
 		{
-			xt = GameObject.Find("reps_" + level + "_" + randoz).transform.position.x;
-			yt = GameObject.Find("reps_" + level + "_" + randoz).transform.position.y;
-			zt = GameObject.Find("reps_" + level + "_" + randoz).transform.position.z;
+			xt = GameObject.Find("reps_" + level + "_" + valpos).transform.position.x;
+			yt = GameObject.Find("reps_" + level + "_" + valpos).transform.position.y;
+			zt = GameObject.Find("reps_" + level + "_" + valpos).transform.position.z;
 			transform.position= new Vector3(xt, yt, zt);
 		}
 	}

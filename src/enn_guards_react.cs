@@ -45,20 +45,20 @@ public class enn_guards_react : MonoBehaviour {
         inViata=0;
         posibilMort = 1;
         killval = 1000;
-        GameObject fu_max = (GameObject)Resources.Load("debris_guard", typeof(GameObject));
-        stars = fu_max.GetComponent<ParticleSystem>();
+        GameObject starsPrefab = (GameObject)Resources.Load("debris_guard", typeof(GameObject));
+        stars = starsPrefab.GetComponent<ParticleSystem>();
 
-	GameObject fu1_max = (GameObject)Resources.Load("sniper_flare", typeof(GameObject));
-        stars1 = fu1_max.GetComponent<ParticleSystem>();
+	GameObject starsPrefab1 = (GameObject)Resources.Load("sniper_flare", typeof(GameObject));
+        stars1 = starsPrefab1.GetComponent<ParticleSystem>();
 
-	GameObject fu2_max = (GameObject)Resources.Load("sange_hit", typeof(GameObject));
-        stars2 = fu2_max.GetComponent<ParticleSystem>();
+	GameObject starsPrefab2 = (GameObject)Resources.Load("sange_hit", typeof(GameObject));
+        stars2 = starsPrefab2.GetComponent<ParticleSystem>();
 	
-        GameObject fu3_max = (GameObject)Resources.Load("glont_kill", typeof(GameObject));
-        stars3 = fu3_max.GetComponent<ParticleSystem>();
+        GameObject starsPrefab3 = (GameObject)Resources.Load("glont_kill", typeof(GameObject));
+        stars3 = starsPrefab3.GetComponent<ParticleSystem>();
 	
-        GameObject fu4_max = (GameObject)Resources.Load("lines", typeof(GameObject));
-        stars4 = fu4_max.GetComponent<ParticleSystem>();
+        GameObject starsPrefab4 = (GameObject)Resources.Load("lines", typeof(GameObject));
+        stars4 = starsPrefab4.GetComponent<ParticleSystem>();
 
         // Start throws if "Capsule" with child "Capsule_GameObject", "morti", "points" or
         // "sounder" is absent from the scene.
@@ -147,9 +147,9 @@ public class enn_guards_react : MonoBehaviour {
     /// apart on x gives an impulse of 120 on x.
     /// </summary>
     public void impinge() {
-        float l = -cobos.transform.position.x + this.GetComponent<Rigidbody>().transform.position.x;
-        float c = -cobos.transform.position.z + this.GetComponent<Rigidbody>().transform.position.z;
-        this.GetComponent<Rigidbody>().AddForce(60 * l, 0, 60 * c, ForceMode.Impulse);
+        float dx = -cobos.transform.position.x + this.GetComponent<Rigidbody>().transform.position.x;
+        float dz = -cobos.transform.position.z + this.GetComponent<Rigidbody>().transform.position.z;
+        this.GetComponent<Rigidbody>().AddForce(60 * dx, 0, 60 * dz, ForceMode.Impulse);
     }
 
     /// <summary>

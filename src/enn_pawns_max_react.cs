@@ -43,17 +43,17 @@ public class enn_pawns_max_react : MonoBehaviour {
         inViata=0;
         posibilMort = 1;
         killval = 300;
-        GameObject fu_max = (GameObject)Resources.Load("debris_max_pawns", typeof(GameObject));
-        stars = fu_max.GetComponent<ParticleSystem>();
+        GameObject starsPrefab = (GameObject)Resources.Load("debris_max_pawns", typeof(GameObject));
+        stars = starsPrefab.GetComponent<ParticleSystem>();
 
-	GameObject fu2_max = (GameObject)Resources.Load("sange_hit", typeof(GameObject));
-        stars2 = fu2_max.GetComponent<ParticleSystem>();
+	GameObject starsPrefab2 = (GameObject)Resources.Load("sange_hit", typeof(GameObject));
+        stars2 = starsPrefab2.GetComponent<ParticleSystem>();
 	
-        GameObject fu3_max = (GameObject)Resources.Load("glont_kill", typeof(GameObject));
-        stars3 = fu3_max.GetComponent<ParticleSystem>();
+        GameObject starsPrefab3 = (GameObject)Resources.Load("glont_kill", typeof(GameObject));
+        stars3 = starsPrefab3.GetComponent<ParticleSystem>();
 	
-        GameObject fu4_max = (GameObject)Resources.Load("lines", typeof(GameObject));
-        stars4 = fu4_max.GetComponent<ParticleSystem>();
+        GameObject starsPrefab4 = (GameObject)Resources.Load("lines", typeof(GameObject));
+        stars4 = starsPrefab4.GetComponent<ParticleSystem>();
 
         cobos = GameObject.Find("Capsule").transform.Find("Capsule_GameObject").GetComponent<fps>();
         ctg = GameObject.Find("morti").GetComponent<counting>();
@@ -127,11 +127,11 @@ public class enn_pawns_max_react : MonoBehaviour {
     }
 
     public void impinge() {
-        float l = -cobos.transform.position.x + this.GetComponent<Rigidbody>().transform.position.x;
-        float c = -cobos.transform.position.z + this.GetComponent<Rigidbody>().transform.position.z;
+        float dx = -cobos.transform.position.x + this.GetComponent<Rigidbody>().transform.position.x;
+        float dz = -cobos.transform.position.z + this.GetComponent<Rigidbody>().transform.position.z;
         // The knockback impulse is 100 per unit of XZ offset from the player, stronger than the
         // guard's 60.
-        this.GetComponent<Rigidbody>().AddForce(100 * l, 0, 100 * c, ForceMode.Impulse);
+        this.GetComponent<Rigidbody>().AddForce(100 * dx, 0, 100 * dz, ForceMode.Impulse);
     }
 
     void lov_sabie_fizica(Collider cl) {

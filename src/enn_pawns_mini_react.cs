@@ -49,17 +49,17 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		posibilMort = 1;
 		killval=100;
 		
-		GameObject par1 = (GameObject)Resources.Load ("debris_mini_pawns", typeof(GameObject));
-		stars = par1.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab = (GameObject)Resources.Load ("debris_mini_pawns", typeof(GameObject));
+		stars = starsPrefab.GetComponent<ParticleSystem> ();
 		
-		GameObject par2 = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
-		stars2 = par2.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab2 = (GameObject)Resources.Load ("sange_hit", typeof(GameObject));
+		stars2 = starsPrefab2.GetComponent<ParticleSystem> ();
 		
-		GameObject par3 = (GameObject)Resources.Load ("glont_kill", typeof(GameObject));
-		stars3 = par3.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab3 = (GameObject)Resources.Load ("glont_kill", typeof(GameObject));
+		stars3 = starsPrefab3.GetComponent<ParticleSystem> ();
 		
-		GameObject par4 = (GameObject)Resources.Load ("lines", typeof(GameObject));
-		stars4 = par4.GetComponent<ParticleSystem> ();
+		GameObject starsPrefab4 = (GameObject)Resources.Load ("lines", typeof(GameObject));
+		stars4 = starsPrefab4.GetComponent<ParticleSystem> ();
 				
 		cobos = GameObject.Find ("Capsule").transform.Find("Capsule_GameObject").GetComponent<fps> ();
 		
@@ -114,8 +114,8 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		// A level without respawn points leaves the enemy where it is.
 		if(max_reps == 0) {return;}
 		// Picks one of the 1..max_reps respawn points; Range's upper bound is exclusive, hence +1.
-		int worki = Random.Range(1,max_reps+1);		
-		float distGo = Vector3.Distance(cobos.capsula.transform.position,GameObject.Find("reps_"+level+"_"+worki).transform.position);
+		int valpos = Random.Range(1,max_reps+1);		
+		float distGo = Vector3.Distance(cobos.capsula.transform.position,GameObject.Find("reps_"+level+"_"+valpos).transform.position);
 		// Points within 6 units of the player are rejected by picking again recursively; after
 		// 10*max_reps near draws the enemy stays where it is.
 		if(distGo <= 6f && incercari < 10*max_reps)
@@ -124,9 +124,9 @@ public class enn_pawns_mini_react : MonoBehaviour {
 		}
 		if(distGo > 6f)
 		{		
-			xt = GameObject.Find("reps_"+level+"_"+worki).transform.position.x;
-			yt = GameObject.Find("reps_"+level+"_"+worki).transform.position.y;
-			zt = GameObject.Find("reps_"+level+"_"+worki).transform.position.z;
+			xt = GameObject.Find("reps_"+level+"_"+valpos).transform.position.x;
+			yt = GameObject.Find("reps_"+level+"_"+valpos).transform.position.y;
+			zt = GameObject.Find("reps_"+level+"_"+valpos).transform.position.z;
 			transform.position = new Vector3(xt,yt,zt);
 		}
 	}

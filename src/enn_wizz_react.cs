@@ -109,9 +109,9 @@ public class enn_wizz_react : MonoBehaviour {
 		return;
 		}
                
-                 int testr = Random.Range(1, max_reps+1);
+                 int valpos = Random.Range(1, max_reps+1);
 				 
-				GameObject reNou = GameObject.Find("reps_" + level +"_" + testr);
+				GameObject reNou = GameObject.Find("reps_" + level +"_" + valpos);
 		     	float distMobil = Vector3.Distance(cobos.capsula.transform.position , reNou.transform.position);
 			 
 			 
@@ -124,9 +124,9 @@ public class enn_wizz_react : MonoBehaviour {
 			 
 			 if(distMobil>6)
 			 {
-  		     xt = GameObject.Find("reps_" + level +"_" + testr).transform.position.x;
-			 yt = GameObject.Find("reps_" + level +"_" + testr).transform.position.y;
-			 zt = GameObject.Find("reps_" + level +"_" + testr).transform.position.z;
+  		     xt = GameObject.Find("reps_" + level +"_" + valpos).transform.position.x;
+			 yt = GameObject.Find("reps_" + level +"_" + valpos).transform.position.y;
+			 zt = GameObject.Find("reps_" + level +"_" + valpos).transform.position.z;
      		 transform.position = new Vector3 (xt, yt, zt);	 
 			 }
 	

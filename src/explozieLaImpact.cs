@@ -13,8 +13,8 @@ public class explozieLaImpact : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-   GameObject DBris = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
-	stars = DBris.GetComponent<ParticleSystem>();
+   GameObject starsPrefab = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
+	stars = starsPrefab.GetComponent<ParticleSystem>();
 		
 	
 		cobos = GameObject.Find ("Capsule").transform.Find ("Capsule_GameObject").GetComponent<fps> ();

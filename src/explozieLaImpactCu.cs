@@ -16,8 +16,8 @@ public class explozieLaImpactCu : MonoBehaviour {
 	// Tags this object sp_1, so enemies treat it like a sword hit.
 	tag = "sp_1";
 	
-   GameObject DBris = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
-	stars = DBris.GetComponent<ParticleSystem>();
+   GameObject starsPrefab = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
+	stars = starsPrefab.GetComponent<ParticleSystem>();
 		
 	
 		cobos = GameObject.Find ("Capsule").transform.Find ("Capsule_GameObject").GetComponent<fps> ();

@@ -227,10 +227,10 @@ public class fps : MonoBehaviour {
 		armaCurent = 0;
 		mute = 1;
 		runGame = 1;
-		GameObject go01 = (GameObject)Resources.Load("lines", typeof(GameObject));
-		stars3 = go01.GetComponent<ParticleSystem>();
-		ParticleSystem go02 = Instantiate (stars3, dfg.transform.position, transform.rotation);
-		Destroy(go02.gameObject, 20.0f);
+		GameObject starsPrefab3 = (GameObject)Resources.Load("lines", typeof(GameObject));
+		stars3 = starsPrefab3.GetComponent<ParticleSystem>();
+		ParticleSystem cur = Instantiate (stars3, dfg.transform.position, transform.rotation);
+		Destroy(cur.gameObject, 20.0f);
 		camRot = transform.eulerAngles.x;
 		rotY = 180;
 		rotZ = 45;

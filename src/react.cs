@@ -174,11 +174,11 @@ public class react : MonoBehaviour
 		
 		indicatiiPause = GameObject.Find("01_onPause").GetComponent<RectTransform>();
 
-		GameObject rp = (GameObject)Resources.Load("groundDark", typeof(GameObject));
-		die  = rp.GetComponent<ParticleSystem>();
+		GameObject diePrefab = (GameObject)Resources.Load("groundDark", typeof(GameObject));
+		die  = diePrefab.GetComponent<ParticleSystem>();
 
-		GameObject rpq = (GameObject)Resources.Load("groundGlowQuit", typeof(GameObject));
-		level_left  = rpq.GetComponent<ParticleSystem>();
+		GameObject levelLeftPrefab = (GameObject)Resources.Load("groundGlowQuit", typeof(GameObject));
+		level_left  = levelLeftPrefab.GetComponent<ParticleSystem>();
 		trimite_scor();
 
 		posPause_indications = 2500;

@@ -10,8 +10,8 @@ public class stop_respawn : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject rp = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
-		stars2  = rp.GetComponent<ParticleSystem>();
+		GameObject stars2Object = (GameObject)Resources.Load("IcySmoke", typeof(GameObject));
+		stars2  = stars2Object.GetComponent<ParticleSystem>();
 
 
 		snt = GameObject.Find("sounder").GetComponent<sunete>();
