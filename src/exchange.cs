@@ -84,7 +84,7 @@ public class exchange : MonoBehaviour {
 		
 		if(Idnet.User.LoggedIn())
 		{
-		text_identity.text = Idnet.User.Current.Nickname.ToString();
+		text_identity.text = Idnet.User.Current.Nickname;
 			// Once logged in, the user data is fetched only after 50 frames; once goes back to 0
 			// on logout, so the next login fetches again.
 			if(once==0)

@@ -191,7 +191,7 @@ void Update()
 		{
 		// The nickname is read each frame, so this relies on Current being set while LoggedIn is
 		// true.
-		text_welcome.text = "You are fighting as :\n" + Idnet.User.Current.Nickname.ToString();
+		text_welcome.text = "You are fighting as :\n" + Idnet.User.Current.Nickname;
 		login_butt.SetActive(false);
 		logout_butt.SetActive(true);
 		continua_butt.SetActive(true);
